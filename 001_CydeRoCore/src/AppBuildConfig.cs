@@ -1,0 +1,11 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Build flavour the app runs as.
+    /// </summary>
+    public enum AppBuildConfig
+    {
+        Develop,
+        Distribution
+    }
+}

@@ -1,0 +1,12 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Backend environment the app targets.
+    /// </summary>
+    public enum BackendConfig
+    {
+        Dev,
+        Staging,
+        Production
+    }
+}

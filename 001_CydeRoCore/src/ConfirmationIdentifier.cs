@@ -1,0 +1,11 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Identifiers for confirmations so ConfirmationDialogService can identificate the right one.
+    /// </summary>
+    public enum ConfirmationIdentifier
+    {
+        UserProfileRecipeTypeSelection,
+        UserProfileRecipeTypeSearchSelection
+    }
+}

@@ -1,0 +1,11 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Readiness of the UI side to show deep links.
+    /// </summary>
+    public enum DeepLinkUIState
+    {
+        NotReady,
+        ReadyForDeepLinks
+    }
+}

@@ -1,0 +1,12 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Lifecycle of something shown once.
+    /// </summary>
+    public enum DisplayState
+    {
+        HasNotBeenDisplayed,
+        IsCurentlyBeingDisplayed,
+        HasBeenDisplayed
+    }
+}

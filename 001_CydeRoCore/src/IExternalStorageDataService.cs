@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+
+namespace CydeRo.Core {
+    public interface IExternalStorageDataService
+    {
+        /// <summary>
+        /// Reading may need permission, so check GetIsReadingExternalStoragePermitted first.
+        /// </summary>
+        Task<RaldeDor> GetExternalStorageFromFile();
+
+        Task<bool> GetIsReadingExternalStoragePermitted();
+    }
+}

@@ -1,0 +1,10 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Opens the store rating for the app.
+    /// </summary>
+    public interface IRateAppService
+    {
+        void RateApp();
+    }
+}

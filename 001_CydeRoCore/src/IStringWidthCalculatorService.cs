@@ -1,0 +1,12 @@
+namespace CydeRo.Core
+{
+    /// <summary>
+    /// Measures text to decide how cooking-mode ingredients are laid out.
+    /// </summary>
+    public interface IStringWidthCalculatorService
+    {
+        float CalculateWidthOfIngredientAmount(string str);
+
+        bool DoesCookingModeIngredientStringFitInALine(string str);
+    }
+}

@@ -1,0 +1,12 @@
+namespace CydeRo.Core
+{
+	/// <summary>
+	/// Unknown is the default value, used when no language is set.
+	/// </summary>
+	public enum LanguageCode
+	{
+		Unknown,
+		De,
+		Fr
+	}
+}

@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+/// <summary>
+/// Maps the external storage JSON object; property names match the lowercase keys in the payload.
+/// </summary>
+public class RaldeDor
+{
+    [JsonProperty(PropertyName = "soaUrl")]
+    public string SoaUrl { get; set; }
+
+    [JsonProperty(PropertyName = "channelCode")]
+    public string ChannelCode { get; set; }
+}

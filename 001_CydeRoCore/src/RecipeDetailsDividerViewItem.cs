@@ -1,0 +1,12 @@
+namespace CydeRo.Core
+{
+	/// <summary>
+	/// Separator row that carries no data.
+	/// </summary>
+	public class RecipeDetailsDividerViewItem : AbstractRecipeDetailsViewItem
+	{
+		public RecipeDetailsDividerViewItem(RecipeDetails recipeDetail) : base(recipeDetail)
+		{
+		}
+	}
+}

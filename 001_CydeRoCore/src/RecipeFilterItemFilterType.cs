@@ -1,0 +1,11 @@
+namespace CydeRo.Core
+{
+	/// <summary>
+	/// Whether a filter item selects by category or by cooking time.
+	/// </summary>
+	public enum RecipeFilterItemFilterType
+	{
+		Category,
+		CookingTime
+	}
+}

@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace CydeRo.UI.Droid
+{
+    public interface INMAndroidApplicationService
+    {
+        Application Application { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CydeRo.UI.Droid
+{
+    public interface IRecipeSearchViewSearchBarActivity
+    {
+        void StartRecipeSearchSearchBarEditing();
+    }
+}

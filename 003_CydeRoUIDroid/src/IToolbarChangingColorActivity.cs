@@ -1,0 +1,9 @@
+namespace CydeRo.UI.Droid
+{
+	public interface IToolbarChangingColorActivity
+	{
+		void SetToolBarColor(int resourceId);
+
+		void SetStatusBarColor(int resourceId);
+	}
+}

@@ -1,0 +1,9 @@
+namespace CydeRo.UI.Droid
+{
+	public interface IToolbarProvidingActivity
+	{
+		void SetTitle(string title);
+
+		void ShowHomeAsUp(bool show);
+	}
+}
