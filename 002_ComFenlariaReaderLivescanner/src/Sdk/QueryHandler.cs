@@ -294,7 +294,7 @@ namespace Com.Fenlaria.Reader.Livescanner.Sdk {
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null e is passed to Java as null; nothing here rejects it.
-				__args [0] = new JniArgumentValue ((e == null) ? IntPtr.Zero : ((global::Java.Lang.Object) e).Handle);
+				__args [0] = new JniArgumentValue ((e == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) e).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("replyWithError.(Ljava/lang/Exception;)V", this, __args);
 			} finally {
 				// Keeps the wrapper from being finalized, which would release its handle, before

@@ -1,0 +1,13 @@
+// Stand-in for the AndroidX AppCompat binding (not served here): the types the bindings name. Plain.
+using System;
+using Android.Runtime;
+
+namespace AndroidX.AppCompat.App
+{
+    [Register ("androidx/appcompat/app/AppCompatActivity", DoNotGenerateAcw = true)]
+    public class AppCompatActivity : Android.App.Activity
+    {
+        public AppCompatActivity () { }
+        protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+    }
+}

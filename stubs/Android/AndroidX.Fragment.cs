@@ -1,0 +1,13 @@
+// Stand-in for the AndroidX Fragment binding (not served here): the types the bindings name. Plain.
+using System;
+using Android.Runtime;
+
+namespace AndroidX.Fragment.App
+{
+    [Register ("androidx/fragment/app/Fragment", DoNotGenerateAcw = true)]
+    public class Fragment : Java.Lang.Object
+    {
+        public Fragment () { }
+        protected Fragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for the AndroidX Lifecycle binding (not served here): the types the bindings name. Plain:
+// no lifecycle events are sent.
+using System;
+using Android.Runtime;
+
+namespace AndroidX.Lifecycle
+{
+    [Register ("androidx/lifecycle/Lifecycle", DoNotGenerateAcw = true)]
+    public abstract class Lifecycle : Java.Lang.Object
+    {
+        protected Lifecycle () { }
+        protected Lifecycle (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+        /// <summary>A Java enum, bound as a class with one instance per constant.</summary>
+        [Register ("androidx/lifecycle/Lifecycle$Event", DoNotGenerateAcw = true)]
+        public sealed class Event : Java.Lang.Object
+        {
+            Event () { }
+        }
+    }
+
+    [Register ("androidx/lifecycle/LifecycleObserver", "", "AndroidX.Lifecycle.ILifecycleObserverInvoker")]
+    public interface ILifecycleObserver : IJavaObject { }
+
+    [Register ("androidx/lifecycle/LifecycleOwner", "", "AndroidX.Lifecycle.ILifecycleOwnerInvoker")]
+    public interface ILifecycleOwner : IJavaObject
+    {
+        Lifecycle Lifecycle { get; }
+    }
+
+    [Register ("androidx/lifecycle/GeneratedAdapter", "", "AndroidX.Lifecycle.IGeneratedAdapterInvoker")]
+    public interface IGeneratedAdapter : IJavaObject
+    {
+        void CallMethods (ILifecycleOwner owner, Lifecycle.Event e, bool onAny, MethodCallsLogger logger);
+    }
+
+    [Register ("androidx/lifecycle/MethodCallsLogger", DoNotGenerateAcw = true)]
+    public class MethodCallsLogger : Java.Lang.Object
+    {
+        public MethodCallsLogger () { }
+        protected MethodCallsLogger (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+    }
+}
