@@ -61,6 +61,7 @@ namespace CydeRo.Core
 
         public string SoaBaseUrl { get; set; }
         public string SoaChannelCode { get; set; }
+        private string _stagingWebBaseUrl;
         /// <summary>
         /// Must run before SoaBaseUrl and SoaChannelCode are read; until then both are null.
         /// </summary>
@@ -93,6 +94,7 @@ namespace CydeRo.Core
                         // entries.
                         this.SoaBaseUrl = externalStorage.SoaUrl;
                         this.SoaChannelCode = externalStorage.ChannelCode;
+                        this._stagingWebBaseUrl = externalStorage.WebUrl;
                     }
                     catch
                     {
@@ -136,7 +138,7 @@ namespace CydeRo.Core
                 // Development and Staging share one web address.
                 if ((this.BackendConfig == BackendConfig.Staging) || (this.BackendConfig == BackendConfig.Development))
                 {
-                    return "https://staging.recipes.example";
+                    return this._stagingWebBaseUrl ?? "https://staging.recipes.example";
                 }
                 return "https://www.recipes.example";
             }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using QuasaDex.Adjust;
 using Newtonsoft.Json;
 using MvvmCross.Platform.Plugins;
-using QuasaDex.LazyLoading.Core.LazyServices;
 
 namespace CydeRo.Core {
     /// <summary>

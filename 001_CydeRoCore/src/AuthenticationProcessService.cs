@@ -122,7 +122,7 @@ namespace CydeRo.Core
             await FavoriteRecipesSynchronizationService.SynchronizeFavoriteRecipes();
             _notificationPermissionMotivationService.ShowNotificationPermissionMotivationAfterLoginIfNecessary();
             _registrationProcessService.ResetRegistrationPreferences();
-            _messenger.Publish(new UserUpdatedMessage(this, loggedIn: true));
+            _messenger.Publish(new UserUpdatedMessage(this, isLoggedIn: true));
         }
 
         public async Task<RegisterResponse> RegisterUser(string email, string password, int salutationId, string firstName, string lastName, bool isNewsletterSubscription, int timeoutInMillis = 0)
@@ -345,7 +345,7 @@ namespace CydeRo.Core
         {
             RemoveStoredUserCredentials();
             await RecipeProcessService.RemoveAllFavorites().ConfigureAwait(false);
-            _messenger.Publish(new UserUpdatedMessage(this, loggedIn: false));
+            _messenger.Publish(new UserUpdatedMessage(this, isLoggedIn: false));
         }
 
         public async Task<ResetPassword> ResetPassword(string email)
@@ -473,6 +473,19 @@ namespace CydeRo.Core
         }
 
         /// <summary>
+        /// The user token while a user is logged in, otherwise the app token.
+        /// </summary>
+        public async Task<string> EnsureAuthenticationToken()
+        {
+            if (await IsUserLoggedIn().ConfigureAwait(false))
+            {
+                return await EnsureUserAuthenticationToken().ConfigureAwait(false);
+            }
+
+            return await EnsureAppAuthenticationToken().ConfigureAwait(false);
+        }
+
+        /// <summary>
         /// Runs the action only when a user token is stored; otherwise shows the login screen and
         /// the action is dropped.
         /// </summary>
@@ -508,12 +521,12 @@ namespace CydeRo.Core
         {
             if (_deviceInfoService.Platform == NMPlatform.Android)
             {
-                _navigationControllerService.ShowViewModelWithCustomPresentation<LoginHostingViewModel>(new LoginHostingViewModel.Input(showBackToHomeButtonButton: true),
+                _navigationControllerService.ShowViewModelWithCustomPresentation<LoginHostingViewModel>(new LoginHostingViewModel.Input(true),
                                                                                               null);
             }
             else
             {
-                _navigationControllerService.ShowViewModelWithCustomPresentation<LoginViewModel>(new LoginViewModel.Input(showBackToHomeButtonButton: true),
+                _navigationControllerService.ShowViewModelWithCustomPresentation<LoginViewModel>(new LoginViewModel.Input(true),
                                                                                               NMPresentationBundle.CreateForceModalPresentationBundle(false));
             }
         }

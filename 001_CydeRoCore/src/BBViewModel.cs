@@ -2,7 +2,6 @@ using System;
 using MvvmCross.Core.ViewModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using QuasaDex.Adjust.Core.Events;
 using QuasaDex.Core.Core;
 using CydeRo.Core;
 using MvvmCross.Platform;

@@ -5,7 +5,7 @@ namespace CydeRo.Core
     /// </summary>
     public enum BackendConfig
     {
-        Dev,
+        Development,
         Staging,
         Production
     }

@@ -6,6 +6,11 @@ namespace CydeRo.Core
     public enum ConfirmationIdentifier
     {
         UserProfileRecipeTypeSelection,
-        UserProfileRecipeTypeSearchSelection
+        UserProfileRecipeTypeSearchSelection,
+        None,
+        GlutenfreeOnSubscriptionProfile,
+        SubscriptionsViewFromProfile,
+        GluttenFreeConformation,
+        GluttenFreeConformationToAllRecipes
     }
 }

@@ -7,6 +7,7 @@ namespace CydeRo.Core
     {
         Unknown,
         NoContent,
-        HasContent
+        HasContent,
+        HasNoContent = NoContent
     }
 }

@@ -429,7 +429,7 @@ namespace CydeRo.Core
         private void UpdateFilterWidgetTitle()
         {
             // When this returns early, the widget shows an empty count.
-            if (SectionedViewItems == null && SectionedViewItems.Count < 1)
+            if (SectionedViewItems == null || SectionedViewItems.Count < 1)
             {
                 FilterWidgetRecipeCount = string.Empty;
                 return;

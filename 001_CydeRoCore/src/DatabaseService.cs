@@ -1,4 +1,3 @@
-using CydeRo.Core.Data.Storage;
 using MvvmCross.Platform;
 using QuasaDex.Data.Sqlite;
 using System;

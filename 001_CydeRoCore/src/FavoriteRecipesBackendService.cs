@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using CydeRo.Core.Data.Backend.Services;
 using QuasaDex.Network.Core.Http;
 using QuasaDex.Network.Core.Reachability;
 

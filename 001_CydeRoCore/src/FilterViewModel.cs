@@ -230,7 +230,7 @@ namespace CydeRo.Core
                     // A click on an unselected option in a single-choice category clears its
                     // siblings first, leaving at most one option selected there. A click on an
                     // already selected option falls through to the toggle and deselects it.
-                    if (filterItem.ParentViewItem.SelectionType == SelectionType.SingleSelection
+                    if (filterItem.ParentViewItem.SelectionType == SelectionType.Single
                         && !filterItem.IsSelected)
                     {
                         ResetFilterItemViewItems(filterItem.ParentViewItem);

@@ -5,9 +5,6 @@ using QuasaDex.Misc.Core;
 using QuasaDex.Misc.Core.Alerts;
 using QuasaDex.Misc.Core.Device;
 using QuasaDex.Resources.Core;
-using QuasaDex.Core.Core.Bundle;
-using QuasaDex.Misc.Core.Extensions;
-using Glutenfreeapp.Core.Classes.Misc;
 
 namespace CydeRo.Core
 {

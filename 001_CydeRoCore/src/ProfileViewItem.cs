@@ -4,8 +4,6 @@ using CydeRo.Core;
 
 using MvvmCross.Core.ViewModels;
 
-using QuasaDex.Core.ReserveSync;
-using QuasaDex.Misc.Core.Messengers;
 
 namespace CydeRo.Core
 {

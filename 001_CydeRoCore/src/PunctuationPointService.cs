@@ -1,4 +1,3 @@
-using QuasaDex.Misc.Core.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -10,4 +10,7 @@ public class RaldeDor
 
     [JsonProperty(PropertyName = "channelCode")]
     public string ChannelCode { get; set; }
+
+    [JsonProperty(PropertyName = "webUrl")]
+    public string WebUrl { get; set; }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MvvmCross.Plugins.Messenger;
-using QuasaDex.Misc.Core.Extensions;
 using QuasaDex.Resources.Core;
 
 namespace CydeRo.Core

@@ -94,7 +94,7 @@ namespace CydeRo.Core
             catch (Exception e)
             {
                 // A failed delete is reported but not rethrown, so the language change goes ahead.
-                _exceptionReportingService.ReportException(e, reportToCrashlytics: false);
+                _exceptionReportingService.ReportException(e, showAsAlert: false);
             }
         }
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QuasaDex.Network.Core.BackendExceptions;
 using System.Net.Http;
 using QuasaDex.Network.Core.Http;
 using QuasaDex.Network.Core.Reachability;

@@ -1,5 +1,3 @@
-using QuasaDex.LazyLoading.Core.LazyServices;
-using QuasaDex.Data.Core.Database;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

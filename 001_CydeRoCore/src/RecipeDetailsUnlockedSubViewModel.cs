@@ -1,7 +1,6 @@
 using CydeRo.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using QuasaDex.Core.Core.Localization;
 using QuasaDex.Data.Core.DataContainer;
 using QuasaDex.Misc.Core;
 using QuasaDex.Misc.Core.Url;
@@ -97,7 +96,7 @@ namespace CydeRo.Core
             {
                 var result = await ShowPersonAmountChangeAlertIfNecessary();
 
-                if (result == PersonAmountChangeAlertResult.Cancel)
+                if (result == PersonAmountChangeAlertResult.Canceled)
                     return;
 
                 _recipeDetailsPersonAmountConfigurationViewItem.PersonAmount--;
@@ -121,7 +120,7 @@ namespace CydeRo.Core
 
             var result = await ShowPersonAmountChangeAlertIfNecessary();
 
-            if (result == PersonAmountChangeAlertResult.Cancel)
+            if (result == PersonAmountChangeAlertResult.Canceled)
                 return;
 
             _recipeDetailsPersonAmountConfigurationViewItem.PersonAmount++;

@@ -1,4 +1,3 @@
-using QuasaDex.Data.Core.Loader.Images;
 
 namespace CydeRo.Core
 {

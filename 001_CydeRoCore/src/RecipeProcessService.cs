@@ -140,9 +140,9 @@ namespace CydeRo.Core {
                         FavoriteRecipeChange.ChangeAction.Add))
                     .ConfigureAwait(false);
 
-                // Details are stored for favourites so they can be opened later; connectivity is
-                // not ignored, so this depends on being online.
-                await RecipeDetailsProcessService.SafelyFetchAndStoreRecipeDetails(recipe.Id, ignoreConnectivity: false)
+                // Details are stored for favourites so they can be opened later; details already
+                // stored are not fetched again.
+                await RecipeDetailsProcessService.SafelyFetchAndStoreRecipeDetails(recipe.Id, overwrite: false)
                     .ConfigureAwait(false);
 
                 _notificationPermissionMotivationService.ShowNotificationPermissionMotivationAfterMarkingRecipeAsFavoriteIfNecessary();

@@ -1,5 +1,4 @@
 using QuasaDex.Core.Core;
-using QuasaDex.Network.Core.BackendExceptions;
 using QuasaDex.Resources.Core;
 
 namespace CydeRo.Core {

@@ -1,6 +1,4 @@
 using QuasaDex.Core.Core;
-using QuasaDex.LazyLoading.Core.LazyServices;
-using QuasaDex.Network.Core.BackendExceptions;
 using QuasaDex.Network.Core.Reachability;
 using System;
 using System.Threading;

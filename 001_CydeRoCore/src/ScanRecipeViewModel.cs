@@ -351,7 +351,7 @@ namespace CydeRo.Core
 
         private void TrackRecipesAddedToFavorites()
         {
-            AppEventTracker.TrackRecipeFavorited();
+            _adjustTrackingService.TrackRecipeFavorited();
             _tealiumTrackingService.TrackEventAction(GetType().Name, string.Empty, NMResources.GetString("TrackingScannerEventAction"), NMResources.GetString("TrackingScannerAddedToFavoritesEventLabel"));
         }
 

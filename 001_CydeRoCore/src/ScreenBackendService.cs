@@ -1,7 +1,5 @@
-using CydeRo.Core.Core;
 using QuasaDex.Network.Core;
 using QuasaDex.Network.Core.Http;
-using QuasaDex.Network.Core.HttpExceptions;
 using QuasaDex.Network.Core.Reachability;
 using System;
 using System.Collections.Generic;

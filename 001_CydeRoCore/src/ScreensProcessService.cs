@@ -1,4 +1,3 @@
-using CydeRo.Core.Data.Backend.Services;
 using MvvmCross.Platform;
 using QuasaDex.Network.Core.Reachability;
 using System;

@@ -8,6 +8,7 @@ namespace CydeRo.Core
         None,
         Premium,
         Glutenfree,
-        Thermomix
+        Thermomix,
+        PremiumWithGlutenFreeOption = Glutenfree
     }
 }

@@ -225,9 +225,9 @@ namespace CydeRo.Core
 			var languageCode = selectedLanguage.Code;
 
 			var language = string.Empty;
-			// With no language chosen (LanguageCode.None) an empty string is reported instead of a
+			// With no language chosen (LanguageCode.Unknown) an empty string is reported instead of a
 			// code.
-			if (languageCode != LanguageCode.None)
+			if (languageCode != LanguageCode.Unknown)
 			{
 				// The backend value is upper-cased, so for example "de" is reported as "DE".
 				language = selectedLanguage.BackendParameterValue.ToUpper();
@@ -241,7 +241,7 @@ namespace CydeRo.Core
 			var languageCode = selectedLanguage.Code;
 
 			var language = string.Empty;
-			if (languageCode != LanguageCode.None)
+			if (languageCode != LanguageCode.Unknown)
 			{
 				language = selectedLanguage.CodeWithRegionSubtag;
 			}

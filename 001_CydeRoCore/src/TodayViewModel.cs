@@ -6,7 +6,6 @@ using MvvmCross.Plugins.Messenger;
 using QuasaDex.Core.Core;
 using QuasaDex.Data.Core.DataContainer;
 using QuasaDex.Misc.Core.Device;
-using QuasaDex.Misc.Core.Utils;
 using QuasaDex.Resources.Core;
 using QuasaDex.Security.Core;
 
@@ -112,7 +111,7 @@ namespace CydeRo.Core
             catch (Exception e)
             {
                 var configService = MvvmCross.Platform.Mvx.Resolve<IConfigurationService>();
-                if (configService.BuildConfig == AppBuildConfig.Debug)
+                if (configService.BuildConfig == AppBuildConfig.Develop)
                 {
                     this._exceptionReportingService.ReportDebugException(e.GetInnermostException());
                 }

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;
-using CydeRo.Core.Models;
 using JetBrains.Annotations;
-using QuasaDex.Security.Core.Encryption.Aes;
 
 
 namespace CydeRo.Core

@@ -1,4 +1,3 @@
-using CydeRo.Core.Models;
 using JetBrains.Annotations;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CydeRo.Core.Models;
 using MvvmCross.Plugins.Messenger;
 using MvvmCross.Core.ViewModels;
 using JetBrains.Annotations;
@@ -93,7 +92,7 @@ namespace CydeRo.Core
             // _recipeDetailsHeaderViewItem stays null and the display properties below will throw.
             if (_dataContainerService.TryGetData(input.RecipeDataContainerKey, true, out recipeDetails))
             {
-                _recipeDetailsHeaderViewItem = new RecipeDetailsHeaderViewItem(recipeDetails);
+                _recipeDetailsHeaderViewItem = new RecipeDetailsHeaderViewItem(recipeDetails, false);
 
                 // Tracking runs only when recipe details were found, since it reads the header
                 // item.

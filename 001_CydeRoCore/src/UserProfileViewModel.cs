@@ -352,7 +352,7 @@ namespace CydeRo.Core
                         var email = QuasaDex.Resources.Core.NMResources.GetString("UserProfileDeleteAccountEmail");
                         var subject = QuasaDex.Resources.Core.NMResources.GetString("UserProfileDeleteAccountEmailSubject");
                         var body = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfileDeleteAccountEmailText"), username);
-                        _mailService.SendEmail(email, subject, body);
+                        _mailService.SendEmail(email, subject, body, null);
                     }
                     catch (Exception)
                     {
@@ -414,7 +414,7 @@ namespace CydeRo.Core
 
         private void TrackLogout()
         {
-            TrackingHelper.TrackLogout();
+            _adjustTrackingService.TrackLogout();
         }
 
         private void SubscribeToUserAuthenticationRefreshedMessages()

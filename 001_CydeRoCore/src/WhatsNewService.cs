@@ -1,4 +1,3 @@
-using QuasaDex.LazyLoading.Core.LazyServices;
 using QuasaDex.Misc.Core.App;
 using QuasaDex.Resources.Core;
 
