@@ -1,4 +1,5 @@
-// Stand-in for Mono.Android (not served here): Android.Net types the bindings name. Plain.
+// Stand-in for Mono.Android (not served here): Android.Net types the bindings name. Plain: a parsed
+// Uri keeps its string.
 using System;
 using Android.Runtime;
 
@@ -9,5 +10,17 @@ namespace Android.Net
     {
         protected Uri () { }
         protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+        public virtual string Scheme => null;
+
+        public static Uri Parse (string uriString) => new StringUri (uriString);
+
+        sealed class StringUri : Uri
+        {
+            readonly string value;
+            public StringUri (string value) { this.value = value ?? ""; }
+            public override string Scheme => value.IndexOf (':') is int colon && colon > 0 ? value.Substring (0, colon) : null;
+            public override string ToString () => value;
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the AndroidX Lifecycle binding (not served here): the types the bindings name. Plain:
-// no lifecycle events are sent.
+// a lifecycle keeps its observers; no lifecycle events are sent.
 using System;
+using System.Collections.Generic;
 using Android.Runtime;
 
 namespace AndroidX.Lifecycle
@@ -11,12 +12,26 @@ namespace AndroidX.Lifecycle
         protected Lifecycle () { }
         protected Lifecycle (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
+        public abstract void AddObserver (ILifecycleObserver observer);
+        public abstract void RemoveObserver (ILifecycleObserver observer);
+
         /// <summary>A Java enum, bound as a class with one instance per constant.</summary>
         [Register ("androidx/lifecycle/Lifecycle$Event", DoNotGenerateAcw = true)]
         public sealed class Event : Java.Lang.Object
         {
             Event () { }
         }
+    }
+
+    [Register ("androidx/lifecycle/LifecycleRegistry", DoNotGenerateAcw = true)]
+    public class LifecycleRegistry : Lifecycle
+    {
+        readonly List<ILifecycleObserver> observers = new List<ILifecycleObserver> ();
+
+        public LifecycleRegistry () { }
+
+        public override void AddObserver (ILifecycleObserver observer) => observers.Add (observer);
+        public override void RemoveObserver (ILifecycleObserver observer) => observers.Remove (observer);
     }
 
     [Register ("androidx/lifecycle/LifecycleObserver", "", "AndroidX.Lifecycle.ILifecycleObserverInvoker")]

@@ -105,6 +105,39 @@ namespace Java.Lang
     [Register ("java/lang/Iterable", "", "Java.Lang.IIterableInvoker")]
     public interface IIterable : IJavaObject { }
 
+    [Register ("java/lang/CharSequence", "", "Java.Lang.ICharSequenceInvoker")]
+    public interface ICharSequence : IJavaObject
+    {
+        char CharAt (int index);
+        int Length ();
+        string ToString ();
+    }
+
+    [Register ("java/lang/String", DoNotGenerateAcw = true)]
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string value;
+        public String (string value) { this.value = value ?? ""; }
+        public char CharAt (int index) => value [index];
+        public int Length () => value.Length;
+        public override string ToString () => value;
+    }
+
+    [Register ("java/lang/StringBuilder", DoNotGenerateAcw = true)]
+    public sealed class StringBuilder : Object, ICharSequence
+    {
+        readonly System.Text.StringBuilder value = new System.Text.StringBuilder ();
+        public StringBuilder () { }
+        public StringBuilder Append (string str)
+        {
+            value.Append (str ?? "null");
+            return this;
+        }
+        public char CharAt (int index) => value [index];
+        public int Length () => value.Length;
+        public override string ToString () => value.ToString ();
+    }
+
     [Register ("java/lang/Thread", DoNotGenerateAcw = true)]
     public class Thread : Object, IRunnable
     {

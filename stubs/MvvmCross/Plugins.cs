@@ -96,7 +96,16 @@ namespace MvvmCross.Platform.Plugins
                     }
                 }
             }
-            return null;
+            try
+            {
+                // A platform part may sit in an assembly of its own, named after its namespace,
+                // that no loaded assembly references.
+                return Assembly.Load(new AssemblyName(fullName.Substring(0, fullName.LastIndexOf('.')))).GetType(fullName, false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         private static bool IsFrameworkAssembly(string name)
