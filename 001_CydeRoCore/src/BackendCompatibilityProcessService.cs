@@ -71,10 +71,11 @@ namespace CydeRo.Core
             }
             catch (Exception e) when (e is BackendIncompatibleException || e is BackendException)
             {
-                _lastCompatibilityCheckFailed = true;
+                // Only an incompatible backend is remembered as failed; after a backend error the
+                // next call checks again. Both reach the caller; any other error counts as a
+                // compatible backend.
+                _lastCompatibilityCheckFailed = e is BackendIncompatibleException ? true : (bool?)null;
                 ensureBackendIsCompatibleTcs.SetException(e);
-                // Only these exception types mark the check as failed and reach the caller; any
-                // other error counts as a compatible backend.
                 throw;
             }
             catch (OperationCanceledException)

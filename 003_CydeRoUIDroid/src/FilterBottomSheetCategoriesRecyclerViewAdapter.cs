@@ -136,7 +136,7 @@ namespace CydeRo.UI.Droid
 
 		private static int GetColumnsByRecipeFilterCategoryGroup(RecipeFilterCategoryViewItem header)
 		{
-			return header.CategoryGroup == RecipeFilterCategoryGroup.Type ? FilterBottomSheetConstants.OtherColumns : FilterBottomSheetConstants.MinNumberColumns;
+			return header.CategoryGroup == RecipeFilterCategoryGroup.CookingTime ? FilterBottomSheetConstants.OtherColumns : FilterBottomSheetConstants.MinNumberColumns;
 		}
 
 		internal class SpanLookUp : GridLayoutManager.SpanSizeLookup

@@ -28,7 +28,7 @@ namespace CydeRo.UI.Droid
                     if (profilItem is null)
                         return;
 
-                    if (profilItem.AndroidNavigation == NavigationType.ShowViewAsPopUp)
+                    if (profilItem.AndroidNavigation == NavigationType.PopUp)
                     {
                         // With no PopUpItemClickCommand set, tapping a pop-up item does nothing.
                         if (PopUpItemClickCommand is not null)

@@ -17,7 +17,7 @@ namespace CydeRo.UI.Droid
     /// closes the view model.
     /// </summary>
     public class RecipeSearchResultsView
-        : BBFilterFragment<RecipeSearchResultsViewModel>
+        : BBHostFilterFragment<RecipeSearchResultsViewModel>
     {
         /// <summary>
         /// Stays null when the host is not an AppCompatActivity, and the layout manager and

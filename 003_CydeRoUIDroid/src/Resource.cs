@@ -220,7 +220,7 @@ namespace CydeRo.UI.Droid {
 		/// before SplashScreenView (0x00cb). Decimal = 2131558400 + entry index, so
 		/// RecipeDetailsView at 0x00a6 is 2131558400 + 166 = 2131558566.
 		/// </summary>
-		public class Layout {
+		public partial class Layout {
 			
 			// aapt resource value: 0x7f0d0000
 			public const int abc_action_bar_title_item = 2131558400;
@@ -943,7 +943,7 @@ namespace CydeRo.UI.Droid {
 		/// Identifiers of menu resources, type byte 0x0e, with entries 0x0000 to 0x0005 in name
 		/// order. For example, login_menu is 0x7f0e0002 = 2131623936 + 2 = 2131623938.
 		/// </summary>
-		public class Menu {
+		public partial class Menu {
 			
 			// aapt resource value: 0x7f0e0000
 			public const int bottom_navigation_main = 2131623936;

@@ -5,7 +5,7 @@ using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
 using Com.Fenlaria.Reader.Livescanner.Search;
 using Com.Fenlaria.Reader.Livescanner.Sdk;
-using Com.Fenlaria.Reader.Livescanner.UI.ShortcutSearchView;
+using CydeRo.ShortcutSDK.Droid;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platform;

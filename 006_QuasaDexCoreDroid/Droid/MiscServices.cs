@@ -10,6 +10,7 @@ using MvvmCross.Platform.Plugins;
 using QuasaDex.Misc.Core;
 using QuasaDex.Misc.Core.Alerts;
 using QuasaDex.Misc.Core.App;
+using QuasaDex.Misc.Core.Backup;
 using QuasaDex.Misc.Core.Device;
 using QuasaDex.Misc.Core.Url;
 
@@ -26,7 +27,15 @@ namespace QuasaDex.Misc.Droid
             Mvx.LazyConstructAndRegisterSingleton<INMUrlHelperService, NMUrlHelperService>();
             Mvx.LazyConstructAndRegisterSingleton<INMDeviceInfoService, NMDeviceInfoService>();
             Mvx.LazyConstructAndRegisterSingleton<INMAppInfoService, NMAppInfoService>();
+            Mvx.LazyConstructAndRegisterSingleton<INMBackupService, NMBackupService>();
         }
+    }
+
+    /// <summary>
+    /// Android backs up the app's files as a whole, so the image cache needs nothing of it.
+    /// </summary>
+    public class NMBackupService : INMBackupService
+    {
     }
 
     /// <summary>

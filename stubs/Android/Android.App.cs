@@ -227,9 +227,13 @@ namespace Android.App
         }
 
         /// <summary>Creates the application object, through its (IntPtr, JniHandleOwnership) constructor
-        /// or else its parameterless one, and calls its OnCreate.</summary>
+        /// or else its parameterless one, and calls its OnCreate. It stands for a new process: the
+        /// activities of an earlier one are gone.</summary>
         public static Application StartApplication (Type applicationType)
         {
+            lock (stack)
+                stack.Clear ();
+            Dialog.CloseAll ();
             var ctor = applicationType.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
                 new [] { typeof (IntPtr), typeof (JniHandleOwnership) }, null);
             var app = (Application) (ctor != null
@@ -398,6 +402,12 @@ namespace Android.App
                 lock (open)
                     return open.Count > 0 ? open [open.Count - 1] : null;
             }
+        }
+
+        internal static void CloseAll ()
+        {
+            lock (open)
+                open.Clear ();
         }
 
         public Context Context { get; }

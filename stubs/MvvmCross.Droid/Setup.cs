@@ -9,6 +9,7 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
 using MvvmCross.Platform.Droid;
 using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Platform.Exceptions;
@@ -85,13 +86,18 @@ namespace MvvmCross.Droid.Platform
 
     // One per process. The app's Setup is the non-abstract MvxAndroidSetup subclass of the loaded
     // assemblies (the one named Setup if there are several), built with the application context.
-    public class MvxAndroidSetupSingleton
+    public class MvxAndroidSetupSingleton : MvxSingleton
     {
         private static readonly object Gate = new object();
         private static MvxAndroidSetupSingleton _instance;
 
         private readonly MvxAndroidSetup _setup;
         private bool _initialized;
+
+        static MvxAndroidSetupSingleton()
+        {
+            RegisterClearer(() => _instance = null);
+        }
 
         private MvxAndroidSetupSingleton(MvxAndroidSetup setup)
         {

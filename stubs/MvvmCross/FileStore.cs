@@ -1,7 +1,6 @@
 // Stand-in for MvvmCross 5 (not served here): the File plugin, a file store on the real file system.
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading.Tasks;
 using MvvmCross.Platform;
 
@@ -79,24 +78,6 @@ namespace MvvmCross.Plugins.File
         public void EnsureLoaded()
         {
             Mvx.Resolve<MvvmCross.Platform.Plugins.IMvxPluginManager>().EnsurePlatformAdaptionLoaded<PluginLoader>();
-        }
-    }
-}
-
-namespace MvvmCross.Plugins.File.Core
-{
-    // The plain .NET adaptation, used when no MvvmCross.Plugins.File.Droid.Plugin is found: the
-    // store is rooted in the user's local application data, in a folder named after the program.
-    public class Plugin : MvvmCross.Platform.Plugins.IMvxPlugin
-    {
-        public void Load()
-        {
-            var program = Assembly.GetEntryAssembly()?.GetName().Name ?? "MvxFileStore";
-            var root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), program, "files");
-            Directory.CreateDirectory(root);
-            var store = new MvxFileStore(root);
-            Mvx.RegisterSingleton<IMvxFileStore>(store);
-            Mvx.RegisterSingleton<IMvxFileStoreAsync>(store);
         }
     }
 }

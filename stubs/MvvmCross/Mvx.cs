@@ -1,5 +1,6 @@
 // Stand-in for MvvmCross 5 (not served here): the Mvx facade, tracing, exceptions, the main-thread dispatcher, MvxColor and value converters.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using MvvmCross.Platform.IoC;
@@ -138,6 +139,25 @@ namespace MvvmCross.Platform.Exceptions
 
 namespace MvvmCross.Platform.Core
 {
+    // The process-wide singletons register here how to forget themselves; ClearAllSingletons makes
+    // the next app start begin afresh, as a new process would.
+    public abstract class MvxSingleton
+    {
+        private static readonly List<Action> Clearers = new List<Action>();
+
+        protected static void RegisterClearer(Action clear)
+        {
+            lock (Clearers)
+                Clearers.Add(clear);
+        }
+
+        public static void ClearAllSingletons()
+        {
+            lock (Clearers)
+                Clearers.ForEach(clear => clear());
+        }
+    }
+
     public interface IMvxMainThreadDispatcher
     {
         bool RequestMainThreadAction(Action action, bool maskExceptions = true);
