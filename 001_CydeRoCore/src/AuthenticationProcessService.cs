@@ -91,7 +91,7 @@ namespace CydeRo.Core
 
                 // Fills the channel code from configuration when it is empty, before it is sent to
                 // the backend.
-                EnsureSoaChannelCodeIsAvailable();
+                await EnsureSoaChannelCodeIsAvailable();
                 var response = await _authenticationBackendService.AuthenticateApp(_configurationService.SoaChannelCode, selectedLanguage.BackendParameterValue);
                 await _secureDataStorageService.SetAppAuthenticationToken(response);
             } 
@@ -343,7 +343,7 @@ namespace CydeRo.Core
         /// </summary>
         public async Task Logout()
         {
-            RemoveStoredUserCredentials();
+            await RemoveStoredUserCredentials().ConfigureAwait(false);
             await RecipeProcessService.RemoveAllFavorites().ConfigureAwait(false);
             _messenger.Publish(new UserUpdatedMessage(this, isLoggedIn: false));
         }
@@ -531,11 +531,11 @@ namespace CydeRo.Core
             }
         }
 
-        private void EnsureSoaChannelCodeIsAvailable()
+        private async Task EnsureSoaChannelCodeIsAvailable()
         {
             if (String.IsNullOrEmpty(_configurationService.SoaChannelCode))
             {
-                _configurationService.UpdateSoaInfoAccordingToConfiguration();
+                await _configurationService.UpdateSoaInfoAccordingToConfiguration();
             }
         }
 

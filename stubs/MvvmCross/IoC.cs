@@ -15,6 +15,7 @@ namespace MvvmCross.Platform.IoC
         private static MvxSimpleIoCContainer _instance = new MvxSimpleIoCContainer();
 
         private readonly object _lock = new object();
+        private readonly object _constructionLock = new object();
         private readonly Dictionary<Type, Func<object>> _resolvers = new Dictionary<Type, Func<object>>();
         private readonly Dictionary<Type, List<Action>> _waiters = new Dictionary<Type, List<Action>>();
 
@@ -38,14 +39,15 @@ namespace MvvmCross.Platform.IoC
 
         // Built on first resolve and shared after that. Unlike Lazy<T>, a constructor that throws
         // is tried again on the next resolve; a constructor that needs its own type fails at once.
+        // All of them are built under one lock, so two threads that build singletons needing each
+        // other cannot wait on each other.
         public void RegisterLazySingleton(Type interfaceType, Func<object> constructor)
         {
             object instance = null;
             bool building = false;
-            var gate = new object();
             Register(interfaceType, () =>
             {
-                lock (gate)
+                lock (_constructionLock)
                 {
                     if (instance != null)
                         return instance;
