@@ -8,9 +8,10 @@ namespace CydeRo.Core
         UserProfileRecipeTypeSelection,
         UserProfileRecipeTypeSearchSelection,
         None,
-        GlutenfreeOnSubscriptionProfile,
-        SubscriptionsViewFromProfile,
-        GluttenFreeConformation,
-        GluttenFreeConformationToAllRecipes
+        // The recipe type choice after a login (LoginViewModel, RecipeDetailsLoginSubViewModel).
+        GlutenfreeOnSubscriptionProfile = UserProfileRecipeTypeSearchSelection,
+        SubscriptionsViewFromProfile = UserProfileRecipeTypeSearchSelection,
+        GluttenFreeConformation = UserProfileRecipeTypeSearchSelection,
+        GluttenFreeConformationToAllRecipes = UserProfileRecipeTypeSearchSelection
     }
 }

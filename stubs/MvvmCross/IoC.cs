@@ -8,22 +8,26 @@ using MvvmCross.Platform.Exceptions;
 namespace MvvmCross.Platform.IoC
 {
     // One container per process; Initialize() replaces it with an empty one (the setup does, and
-    // so can a test). All members are thread-safe: the registrations are kept under one lock, and
-    // constructors and callbacks run outside it.
+    // so can a test). Work that began before keeps the container it began with (it flows with
+    // the async context), as work of an ended process would end with it. All members are
+    // thread-safe: the registrations are kept under one lock, and constructors and callbacks run
+    // outside it.
     public class MvxSimpleIoCContainer
     {
         private static MvxSimpleIoCContainer _instance = new MvxSimpleIoCContainer();
+        private static readonly System.Threading.AsyncLocal<MvxSimpleIoCContainer> _flowInstance = new System.Threading.AsyncLocal<MvxSimpleIoCContainer>();
 
         private readonly object _lock = new object();
         private readonly object _constructionLock = new object();
         private readonly Dictionary<Type, Func<object>> _resolvers = new Dictionary<Type, Func<object>>();
         private readonly Dictionary<Type, List<Action>> _waiters = new Dictionary<Type, List<Action>>();
 
-        public static MvxSimpleIoCContainer Instance => _instance;
+        public static MvxSimpleIoCContainer Instance => _flowInstance.Value ?? _instance;
 
         public static MvxSimpleIoCContainer Initialize()
         {
             _instance = new MvxSimpleIoCContainer();
+            _flowInstance.Value = _instance;
             return _instance;
         }
 

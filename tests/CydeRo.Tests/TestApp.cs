@@ -52,7 +52,8 @@ namespace CydeRo.Tests
 
         public static MvxAndroidViewPresenter Presenter => (MvxAndroidViewPresenter)Mvx.Resolve<IMvxAndroidViewPresenter>();
 
-        public static async Task<MvxAndroidViewPresenter> Start()
+        // Not async: the app's services must reach the test's own flow of work (see Mvx's container).
+        public static Task<MvxAndroidViewPresenter> Start()
         {
             var url = Backend.Urls.First();
             var root = Directory.CreateTempSubdirectory("cydero-test-").FullName;
@@ -61,7 +62,12 @@ namespace CydeRo.Tests
             Environment.SetEnvironmentVariable("ANDROID_DATA_DIR", Path.Combine(root, "data"));
             File.WriteAllText(Path.Combine(externalStorage, "config.json"),
                 JsonConvert.SerializeObject(new { soaUrl = url, webUrl = url, channelCode = "samplekitchen-app" }));
+            return Restart();
+        }
 
+        /// <summary>Starts the app again on the same installation, as after its process ended.</summary>
+        public static Task<MvxAndroidViewPresenter> Restart()
+        {
             MvxSingleton.ClearAllSingletons();
             ActivityHost.StartApplication(typeof(CydeRoApplication));
             var presenter = Presenter;
@@ -77,6 +83,11 @@ namespace CydeRo.Tests
                 (top as NMViewModel)?.OnViewModelWillAppear();
             };
             ActivityHost.Launch(typeof(SplashScreenView));
+            return Started(presenter);
+        }
+
+        private static async Task<MvxAndroidViewPresenter> Started(MvxAndroidViewPresenter presenter)
+        {
             await Until(() => presenter.CurrentViewModel != null);
             return presenter;
         }
