@@ -18,7 +18,7 @@ namespace Android.OS
     public sealed class Looper : Java.Lang.Object
     {
         static readonly HashSet<Timer> timers = new HashSet<Timer> ();
-        readonly Queue<Action> queue = new Queue<Action> ();
+        readonly Queue<(Action Action, ExecutionContext Context)> queue = new Queue<(Action, ExecutionContext)> ();
         bool running;
 
         Looper () { }
@@ -27,16 +27,18 @@ namespace Android.OS
 
         public static Looper MyLooper () => MainLooper;
 
+        /// <summary>Each action runs in the execution context it was posted from, as .NET's own
+        /// dispatchers run theirs.</summary>
         internal void Post (Action action)
         {
             lock (queue) {
-                queue.Enqueue (action);
+                queue.Enqueue ((action, ExecutionContext.Capture ()));
                 if (running)
                     return;
                 running = true;
             }
             while (true) {
-                Action next;
+                (Action Action, ExecutionContext Context) next;
                 lock (queue) {
                     if (queue.Count == 0) {
                         running = false;
@@ -45,7 +47,10 @@ namespace Android.OS
                     next = queue.Dequeue ();
                 }
                 try {
-                    next ();
+                    if (next.Context == null)
+                        next.Action ();
+                    else
+                        ExecutionContext.Run (next.Context, state => ((Action) state) (), next.Action);
                 } catch {
                     lock (queue)
                         running = false;

@@ -16,7 +16,8 @@ namespace CydeRo.Tests
     /// <summary>Log in (A.11), the token lifecycle (N.4), password reset (A.12) and the user profile (A.14).</summary>
     public class AccountTests
     {
-        private const string Email = "anna@example.ch";
+        // An account of its own for each test: the app of an earlier test may still be at work with its own.
+        private readonly string Email = "anna." + Guid.NewGuid().ToString("N") + "@example.ch";
         private const string Password = "Geheim123";
 
         /// <summary>The app started, with the what's-new pop-up of a fresh installation closed as a user would.</summary>
