@@ -107,8 +107,9 @@ namespace CydeRo.Core
             {
                 // Completed with true even on failure so waiting callers never hang. Resetting the
                 // field to null lets the next call try again.
-                _appAuthenticationTcs.SetResult(true);
-                _appAuthenticationTcs = null;
+                // Taken from the field before completing it, so a waiter that resumes at once and
+                // starts its own attempt keeps it; a second attempt's completion finds none.
+                Interlocked.Exchange(ref _appAuthenticationTcs, null)?.SetResult(true);
             }
         }
 
@@ -165,8 +166,7 @@ namespace CydeRo.Core
             }
             finally
             {
-                _userAuthenticationTcs.SetResult(true);
-                _userAuthenticationTcs = null;
+                Interlocked.Exchange(ref _userAuthenticationTcs, null)?.SetResult(true);
             }
         }
 
@@ -216,8 +216,7 @@ namespace CydeRo.Core
             }
             finally
             {
-                _userAuthenticationTcs.SetResult(true);
-                _userAuthenticationTcs = null;
+                Interlocked.Exchange(ref _userAuthenticationTcs, null)?.SetResult(true);
             }
         }
 
@@ -252,8 +251,7 @@ namespace CydeRo.Core
             }
             finally 
             {
-                _refreshTokensTcs.SetResult(true);
-                _refreshTokensTcs = null;
+                Interlocked.Exchange(ref _refreshTokensTcs, null)?.SetResult(true);
             }
         }
 
@@ -611,8 +609,7 @@ namespace CydeRo.Core
             }
             finally 
             {
-                _userAuthenticationTcs.SetResult(true);
-                _userAuthenticationTcs = null;
+                Interlocked.Exchange(ref _userAuthenticationTcs, null)?.SetResult(true);
             }
         }
 

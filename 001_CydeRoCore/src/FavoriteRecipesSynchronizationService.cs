@@ -20,6 +20,7 @@ namespace CydeRo.Core
 		private readonly ILanguageProcessService _languageProcessService;
 		private readonly IUserPreferencesDataService _userPreferencesDataService;
 		private readonly IFavoriteRecipesBackendService _favoriteRecipesBackendService;
+		private readonly System.Threading.SemaphoreSlim _synchronizationGate = new System.Threading.SemaphoreSlim(1, 1);
 		private readonly IFavoriteRecipesDataService _favoriteRecipesDataService;
 		private readonly IFavoriteRecipeChangeDataService _favoriteRecipeChangeDataService;
 		private readonly INMOperationQueueService _operationQueueService;
@@ -70,7 +71,17 @@ namespace CydeRo.Core
 
 		public async Task SynchronizeFavoriteRecipes()
 		{
-			await SynchronizeFavoriteRecipesAsync();
+			// One run at a time, so that a run that fetched an older list cannot replace the list
+			// of a later one.
+			await _synchronizationGate.WaitAsync();
+			try
+			{
+				await SynchronizeFavoriteRecipesAsync();
+			}
+			finally
+			{
+				_synchronizationGate.Release();
+			}
 		}
 
 		/// <summary>

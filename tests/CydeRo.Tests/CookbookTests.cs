@@ -57,6 +57,8 @@ namespace CydeRo.Tests
                 await ToggleOnToday(id);
                 await TestApp.Until(() => BackendFavorites(user).Contains(id));
             }
+            // As the next foregrounding would, after the runs the toggles started.
+            await Mvx.Resolve<IFavoriteRecipesSynchronizationService>().SynchronizeFavoriteRecipes();
             var root = await TestApp.Shown<BBRootViewModel>();
             root.ShowCookbookViewModelCommand.Execute(null);
             await TestApp.Until(() => TestApp.Presenter.CurrentViewModel is CookbookViewModel c && c.ViewItems?.Count == 3);

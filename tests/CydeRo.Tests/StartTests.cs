@@ -7,6 +7,7 @@ using CydeRo.UI.Droid;
 using MvvmCross.Core.Views;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Core;
+using QuasaDex.Core.Core;
 using QuasaDex.Core.Droid;
 using QuasaDex.LazyLoading.Core;
 using QuasaDex.Resources.Droid;
@@ -87,6 +88,9 @@ namespace CydeRo.Tests
             await configuration.UpdateSoaInfoAccordingToConfiguration();
             Assert.Equal("http://backend.test:8080", configuration.SoaBaseUrl);
             Assert.Equal("samplekitchen-app", configuration.SoaChannelCode);
+
+            // Core registers for push notifications only when this permission reads Allowed.
+            Assert.Equal(NMPermissionStatus.Allowed, await Mvx.Resolve<INMPermissionService>().GetPermissionStatus(NMPermission.PushNotifications));
         }
     }
 }
