@@ -73,14 +73,19 @@ namespace CydeRo.Tests
             var presenter = Presenter;
             IMvxViewModel onScreen = null;
             // What the views would do: the view model on top appears, the one it covers disappears.
+            // Changes come from several threads; the screen takes them one at a time.
+            var screen = new object();
             presenter.Changed += (sender, e) =>
             {
-                var top = presenter.CurrentViewModel;
-                if (top == onScreen)
-                    return;
-                (onScreen as NMViewModel)?.OnViewModelWillDisappear();
-                onScreen = top;
-                (top as NMViewModel)?.OnViewModelWillAppear();
+                lock (screen)
+                {
+                    var top = presenter.CurrentViewModel;
+                    if (top == onScreen)
+                        return;
+                    (onScreen as NMViewModel)?.OnViewModelWillDisappear();
+                    onScreen = top;
+                    (top as NMViewModel)?.OnViewModelWillAppear();
+                }
             };
             ActivityHost.Launch(typeof(SplashScreenView));
             return Started(presenter);
