@@ -500,47 +500,59 @@ namespace Android.App
         }
     }
 
+    /// <summary>What both alert builders, the platform's and AppCompat's, do: keep what they are
+    /// given and apply it to the dialog they create.</summary>
+    public abstract class AlertDialogBuilder<TBuilder, TDialog> : Java.Lang.Object
+        where TBuilder : AlertDialogBuilder<TBuilder, TDialog> where TDialog : Dialog
+    {
+        readonly AlertParams p = new AlertParams ();
+
+        protected AlertDialogBuilder (Context context) { Context = context; }
+
+        public Context Context { get; }
+
+        protected abstract TDialog NewDialog ();
+
+        TBuilder Set (Action<AlertParams> set)
+        {
+            set (p);
+            return (TBuilder) this;
+        }
+
+        public TBuilder SetTitle (string title) => Set (a => a.Title = title);
+        public TBuilder SetMessage (string message) => Set (a => a.Message = message);
+        public TBuilder SetCancelable (bool cancelable) => Set (a => a.Cancelable = cancelable);
+        public TBuilder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => Set (a => a.DismissListener = listener);
+        public TBuilder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => Set (a => a.CancelListener = listener);
+        public TBuilder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Positive, text, handler));
+        public TBuilder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Positive, text, listener));
+        public TBuilder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Negative, text, handler));
+        public TBuilder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Negative, text, listener));
+        public TBuilder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Neutral, text, handler));
+        public TBuilder SetNeutralButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Neutral, text, listener));
+
+        public TDialog Create () => p.Apply (NewDialog ());
+
+        public TDialog Show ()
+        {
+            var dialog = Create ();
+            dialog.Show ();
+            return dialog;
+        }
+    }
+
     [Register ("android/app/AlertDialog", DoNotGenerateAcw = true)]
     public class AlertDialog : Dialog
     {
         protected AlertDialog (Context context) : base (context) { }
 
         [Register ("android/app/AlertDialog$Builder", DoNotGenerateAcw = true)]
-        public class Builder : Java.Lang.Object
+        public class Builder : AlertDialogBuilder<Builder, AlertDialog>
         {
-            readonly AlertParams p = new AlertParams ();
+            public Builder (Context context) : base (context) { }
+            public Builder (Context context, int themeResId) : base (context) { }
 
-            public Builder (Context context) { Context = context; }
-            public Builder (Context context, int themeResId) : this (context) { }
-
-            public Context Context { get; }
-
-            Builder Set (Action<AlertParams> set)
-            {
-                set (p);
-                return this;
-            }
-
-            public Builder SetTitle (string title) => Set (a => a.Title = title);
-            public Builder SetMessage (string message) => Set (a => a.Message = message);
-            public Builder SetCancelable (bool cancelable) => Set (a => a.Cancelable = cancelable);
-            public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => Set (a => a.DismissListener = listener);
-            public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => Set (a => a.CancelListener = listener);
-            public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Positive, text, handler));
-            public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Positive, text, listener));
-            public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Negative, text, handler));
-            public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Negative, text, listener));
-            public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Neutral, text, handler));
-            public Builder SetNeutralButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Neutral, text, listener));
-
-            public AlertDialog Create () => p.Apply (new AlertDialog (Context));
-
-            public AlertDialog Show ()
-            {
-                var dialog = Create ();
-                dialog.Show ();
-                return dialog;
-            }
+            protected override AlertDialog NewDialog () => new AlertDialog (Context);
         }
     }
 }

@@ -62,41 +62,12 @@ namespace AndroidX.AppCompat.App
         protected AlertDialog (Context context) : base (context) { }
 
         [Register ("androidx/appcompat/app/AlertDialog$Builder", DoNotGenerateAcw = true)]
-        public class Builder : Java.Lang.Object
+        public class Builder : AlertDialogBuilder<Builder, AlertDialog>
         {
-            readonly AlertParams p = new AlertParams ();
+            public Builder (Context context) : base (context) { }
+            public Builder (Context context, int themeResId) : base (context) { }
 
-            public Builder (Context context) { Context = context; }
-            public Builder (Context context, int themeResId) : this (context) { }
-
-            public Context Context { get; }
-
-            Builder Set (Action<AlertParams> set)
-            {
-                set (p);
-                return this;
-            }
-
-            public Builder SetTitle (string title) => Set (a => a.Title = title);
-            public Builder SetMessage (string message) => Set (a => a.Message = message);
-            public Builder SetCancelable (bool cancelable) => Set (a => a.Cancelable = cancelable);
-            public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => Set (a => a.DismissListener = listener);
-            public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => Set (a => a.CancelListener = listener);
-            public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Positive, text, handler));
-            public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Positive, text, listener));
-            public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Negative, text, handler));
-            public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Negative, text, listener));
-            public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Set (a => a.Button (DialogButtonType.Neutral, text, handler));
-            public Builder SetNeutralButton (string text, IDialogInterfaceOnClickListener listener) => Set (a => a.Button (DialogButtonType.Neutral, text, listener));
-
-            public AlertDialog Create () => p.Apply (new AlertDialog (Context));
-
-            public AlertDialog Show ()
-            {
-                var dialog = Create ();
-                dialog.Show ();
-                return dialog;
-            }
+            protected override AlertDialog NewDialog () => new AlertDialog (Context);
         }
     }
 
