@@ -1,25 +1,29 @@
 using MvvmCross.Platform;
 using MvvmCross.Platform.Plugins;
 
-namespace QuasaDex.Core
+namespace QuasaDex.Core.Core
 {
     /// <summary>
-    /// Resolved by MvvmCross's plugin manager, which loads the platform adaptation registered for
-    /// this loader.
+    /// A framework plugin's loader, resolved by MvvmCross's plugin manager, which loads the
+    /// platform adaptation registered for the loader.
     /// </summary>
-    public class PluginLoader
-        : IMvxPluginLoader
+    public abstract class NMPluginLoader<TLoader> : IMvxPluginLoader
+        where TLoader : NMPluginLoader<TLoader>
     {
-        public static readonly PluginLoader Instance
-            = new PluginLoader();
-
         /// <summary>
         /// Needs an IMvxPluginManager already registered with Mvx, or Resolve fails.
         /// </summary>
         public void EnsureLoaded()
         {
             var manager = Mvx.Resolve<IMvxPluginManager>();
-            manager.EnsurePlatformAdaptionLoaded<PluginLoader>();
+            manager.EnsurePlatformAdaptionLoaded<TLoader>();
         }
+    }
+}
+
+namespace QuasaDex.Core
+{
+    public class PluginLoader : QuasaDex.Core.Core.NMPluginLoader<PluginLoader>
+    {
     }
 }
