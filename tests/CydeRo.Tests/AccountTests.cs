@@ -24,9 +24,7 @@ namespace CydeRo.Tests
         internal static async Task<MvxAndroidViewPresenter> StartApp()
         {
             var presenter = await TestApp.Start();
-            var whatsNew = await TestApp.Shown<WhatsNewViewModel>();
-            whatsNew.CloseCommand.Execute(null);
-            await TestApp.Until(() => !presenter.ShownViewModels.Contains(whatsNew));
+            await TestApp.CloseWhatsNew();
             return presenter;
         }
 

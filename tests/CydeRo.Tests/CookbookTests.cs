@@ -25,8 +25,8 @@ namespace CydeRo.Tests
         public async Task AFavouriteIsSyncedToTheBackendAndListedInTheCookbookUntilItsStarIsTakenOff()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
-            var user = await RecipeDetailsTests.LogIn();
+            await TestApp.CloseWhatsNew();
+            var user = await TestApp.LogIn();
             var cookbook = await TestApp.Shown<CookbookViewModel>();
 
             await ToggleOnToday("100101");
@@ -50,8 +50,8 @@ namespace CydeRo.Tests
         public async Task TheCookbookSortsByNameOrNewestFavouriteAndFiltersByText()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
-            var user = await RecipeDetailsTests.LogIn();
+            await TestApp.CloseWhatsNew();
+            var user = await TestApp.LogIn();
             foreach (var id in new[] { "100101", "100102", "100103" })
             {
                 await ToggleOnToday(id);
@@ -82,7 +82,7 @@ namespace CydeRo.Tests
         public async Task ALoggedOutFavouriteToggleShowsTheLoginAndStoresNothing()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             await ToggleOnToday("100101");
 
             await TestApp.Shown<LoginHostingViewModel>();
@@ -94,8 +94,8 @@ namespace CydeRo.Tests
         public async Task TheScanButtonOpensTheScannerForALoggedInUser()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
-            await RecipeDetailsTests.LogIn();
+            await TestApp.CloseWhatsNew();
+            await TestApp.LogIn();
             var cookbook = await TestApp.Shown<CookbookViewModel>();
             cookbook.ScanRecipeCommand.Execute(null);
             await TestApp.Shown<ScanRecipeViewModel>();

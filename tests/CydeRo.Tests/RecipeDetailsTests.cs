@@ -15,26 +15,6 @@ namespace CydeRo.Tests
 {
     public class RecipeDetailsTests
     {
-        /// <summary>
-        /// Closes the what's-new popup a new installation shows shortly after the start (its 400 ms
-        /// delay would otherwise put it on top of the screens a test opens, or into the next test).
-        /// </summary>
-        internal static async Task CloseWhatsNew()
-        {
-            await TestApp.Shown<WhatsNewViewModel>();
-            foreach (var popup in TestApp.Presenter.ShownViewModels.OfType<WhatsNewViewModel>())
-                popup.CloseCommand.Execute(null);
-        }
-
-        /// <summary>Signs a new account of the backend in through the app.</summary>
-        internal static async Task<Backend.User> LogIn(params string[] roles)
-        {
-            var email = Guid.NewGuid().ToString("N") + "@example.test";
-            var user = TestApp.Users.AddUser(email, "geheim123", "Anna", "Koch", roles);
-            await Mvx.Resolve<IAuthenticationProcessService>().AuthenticateUser(email, "geheim123");
-            return user;
-        }
-
         /// <summary>Taps the recipe on Today and waits for its details and their sub view model.</summary>
         internal static async Task<RecipeDetailsViewModel> OpenFromToday(string id)
         {
@@ -54,7 +34,7 @@ namespace CydeRo.Tests
         public async Task AFreeRecipeShowsItsIngredientsAndStepsFromTheBackend()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100101");
 
             Assert.Equal(typeof(RecipeDetailsUnlockedSubViewModel), details.SubViewModelType);
@@ -69,14 +49,14 @@ namespace CydeRo.Tests
         public async Task APaidRecipeAsksALoggedOutUserToLogInAndALoggedInOneToSubscribe()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100102");
             Assert.Equal(typeof(RecipeDetailsLoginSubViewModel), details.SubViewModelType);
             Assert.True(details.ShouldShowLoginHelpButton);
             Assert.False(details.CanOpenCookingMode);
             details.CloseViewModelCommand.Execute(null);
 
-            await LogIn();
+            await TestApp.LogIn();
             details = await OpenFromToday("100102");
             Assert.Equal(typeof(RecipeDetailsSubscriptionSubViewModel), details.SubViewModelType);
             Assert.False(details.ShouldShowLoginHelpButton);
@@ -86,8 +66,8 @@ namespace CydeRo.Tests
         public async Task APremiumUserGetsThePaidRecipeUnlocked()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
-            await LogIn("Journal CyvaVio");
+            await TestApp.CloseWhatsNew();
+            await TestApp.LogIn("Journal CyvaVio");
             var details = await OpenFromToday("100102");
 
             Assert.Equal(typeof(RecipeDetailsUnlockedSubViewModel), details.SubViewModelType);
@@ -98,7 +78,7 @@ namespace CydeRo.Tests
         public async Task ChangingThePersonAmountAsksOnceThenScalesTheAmountsDownToOnePerson()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100101");
             var persons = Items(details).OfType<RecipeDetailsPersonAmountConfigurationViewItem>().Single();
 
@@ -128,8 +108,8 @@ namespace CydeRo.Tests
         public async Task NotesAreReadFromTheBackendAndSavedOrRemovedThere()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
-            var user = await LogIn();
+            await TestApp.CloseWhatsNew();
+            var user = await TestApp.LogIn();
             TestApp.Users.SetNote(user.Id, "100101", "Mehr Basilikum");
             var details = await OpenFromToday("100101");
             var notes = Items(details).OfType<RecipeDetailsNotesViewItem>().Single();
@@ -146,7 +126,7 @@ namespace CydeRo.Tests
         public async Task SimilarRecipesComeInQuadContainersAndATapOpensTheirDetails()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100101");
             await TestApp.Until(() => Items(details).OfType<RecipeSmallContainerViewItem<RecipeSmallQuadContainerViewItem>>().Any());
 
@@ -166,7 +146,7 @@ namespace CydeRo.Tests
         public async Task CookingModeShowsAPagePerStepAndASummaryAndSelectsPages()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100101");
             details.OpenCookingModeCommand.Execute(null);
             var cooking = await TestApp.Shown<RecipeCookingModeViewModel>();
@@ -197,7 +177,7 @@ namespace CydeRo.Tests
         public async Task KnockingOnTheDevicePagesCookingModeForwardAndBackButTiltingDoesNot()
         {
             await TestApp.Start();
-            await CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var details = await OpenFromToday("100101");
             details.OpenCookingModeCommand.Execute(null);
             var cooking = await TestApp.Shown<RecipeCookingModeViewModel>();

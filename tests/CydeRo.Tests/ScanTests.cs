@@ -71,8 +71,8 @@ namespace CydeRo.Tests
         public async Task ARecognizedPageListsItsRecipeAndSavingFavouritesItAndOpensItsDetails()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
-            var user = await RecipeDetailsTests.LogIn();
+            await TestApp.CloseWhatsNew();
+            var user = await TestApp.LogIn();
             var (scan, scanner) = await OpenScanner();
 
             scanner.OnImageRecognized(PageWith(100103));
@@ -90,7 +90,7 @@ namespace CydeRo.Tests
         public async Task APageSeenAgainAddsOnlyItsNewRecipesAndRemovingThemAllEmptiesTheList()
         {
             await TestApp.Start();
-            await RecipeDetailsTests.CloseWhatsNew();
+            await TestApp.CloseWhatsNew();
             var (scan, scanner) = await OpenScanner();
 
             scanner.OnImageRecognized(PageWith(100103));

@@ -20,7 +20,7 @@ namespace CydeRo.Tests
             await TestApp.Start();
             var root = await TestApp.Shown<BBRootViewModel>();
             // A new installation first shows what's new; the user closes it.
-            (await TestApp.Shown<WhatsNewViewModel>()).CloseCommand.Execute(null);
+            await TestApp.CloseWhatsNew();
             root.ShowRecipeSearchViewModelCommand.Execute(null);
             var search = (RecipeSearchViewModel)TestApp.Presenter.CurrentViewModel;
             // Before anything is typed the tab lists all recipes.

@@ -5,10 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using CydeRo.Core;
-using CydeRo.UI.Droid;
-using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
-using MvvmCross.Platform.Core;
 using Xunit;
 
 namespace CydeRo.Tests
@@ -21,7 +18,7 @@ namespace CydeRo.Tests
         /// <summary>The profile tab on top, once the what's-new pop-up of the first start is closed.</summary>
         private static async Task<ProfileViewModel> Profile()
         {
-            (await TestApp.Shown<WhatsNewViewModel>()).CloseCommand.Execute(null);
+            await TestApp.CloseWhatsNew();
             var profile = await TestApp.Shown<ProfileViewModel>();
             await TestApp.Until(() => TestApp.Presenter.CurrentViewModel == profile && profile.ViewItems.Count == 3);
             return profile;

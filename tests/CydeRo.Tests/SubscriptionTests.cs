@@ -12,14 +12,6 @@ namespace CydeRo.Tests
 {
     public class SubscriptionTests
     {
-        private static async Task<string> LogIn(params string[] roles)
-        {
-            var email = Guid.NewGuid().ToString("N") + "@example.test";
-            TestApp.Users.AddUser(email, "secret12", "Anna", "Muster", roles);
-            await Mvx.Resolve<IAuthenticationProcessService>().AuthenticateUser(email, "secret12");
-            return email;
-        }
-
         /// <summary>A buy screen as a logged-in user without subscription reaches it: from a locked recipe.</summary>
         private static async Task<BuySubscriptionViewModel> BuyScreen()
         {
@@ -38,7 +30,7 @@ namespace CydeRo.Tests
         public async Task LockedRecipeOffersTheStoresPackagesAndARefusedPurchaseShowsItsAlert()
         {
             await TestApp.Start();
-            await LogIn();
+            await TestApp.LogIn();
             var buy = await BuyScreen();
 
             Assert.Equal(new[] { "cydero.premium.monthly", "cydero.premium.yearly" }, buy.PackageViewItems.Select(p => p.ProductIdentifier));
@@ -58,7 +50,7 @@ namespace CydeRo.Tests
         public async Task StoreErrorsShowTheirOwnAlertAndAUserCancelShowsNone()
         {
             await TestApp.Start();
-            await LogIn();
+            await TestApp.LogIn();
             var buy = await BuyScreen();
             var error = NMRCPurchasesErrorCode.PurchaseCancelledError;
             NMRCPurchasesService.PurchaseHandler = package => throw new NMRCPurchasesErrorException(error, error == NMRCPurchasesErrorCode.PurchaseCancelledError);
@@ -83,7 +75,7 @@ namespace CydeRo.Tests
         public async Task CompletedPurchaseClosesTheScreenOnceTheRefreshedTokenCarriesTheSubscription()
         {
             await TestApp.Start();
-            var email = await LogIn();
+            var email = (await TestApp.LogIn()).Email;
             var buy = await BuyScreen();
             // The store takes the money, and the backend grants this test's own user the role.
             NMRCPurchasesService.PurchaseHandler = package =>
@@ -112,16 +104,16 @@ namespace CydeRo.Tests
             var subscriptions = Mvx.Resolve<ISubscriptionProcessService>();
             Assert.Equal(SubscriptionType.None, await subscriptions.GetSubscriptionType());
 
-            await LogIn();
+            await TestApp.LogIn();
             Assert.Equal(SubscriptionType.None, await subscriptions.GetSubscriptionType());
-            await LogIn("Journal CyvaVio");
+            await TestApp.LogIn("Journal CyvaVio");
             Assert.Equal(SubscriptionType.Premium, await subscriptions.GetSubscriptionType());
             Assert.False(await subscriptions.IsGlutenFreeOnlySubscription());
             // Gluten-free outranks premium; only without premium is it gluten-free only.
-            await LogIn("Journal CyvaVio", "Vivre sans gluten");
+            await TestApp.LogIn("Journal CyvaVio", "Vivre sans gluten");
             Assert.Equal(SubscriptionType.Glutenfree, await subscriptions.GetSubscriptionType());
             Assert.False(await subscriptions.IsGlutenFreeOnlySubscription());
-            await LogIn("Glutenfrei leben");
+            await TestApp.LogIn("Glutenfrei leben");
             Assert.Equal(SubscriptionType.Glutenfree, await subscriptions.GetSubscriptionType());
             Assert.True(await subscriptions.IsGlutenFreeOnlySubscription());
         }

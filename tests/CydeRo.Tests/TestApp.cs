@@ -115,6 +115,27 @@ namespace CydeRo.Tests
             return Presenter.ShownViewModels.OfType<T>().Last();
         }
 
+        /// <summary>
+        /// Closes the what's-new pop-up a new installation shows shortly after the start, as a user
+        /// would (its 400 ms delay would otherwise put it on top of the screens a test opens).
+        /// </summary>
+        public static async Task CloseWhatsNew()
+        {
+            await Shown<WhatsNewViewModel>();
+            foreach (var popup in Presenter.ShownViewModels.OfType<WhatsNewViewModel>())
+                popup.CloseCommand.Execute(null);
+            await Until(() => !Presenter.ShownViewModels.OfType<WhatsNewViewModel>().Any());
+        }
+
+        /// <summary>Signs a new account of the backend, with the given roles, in through the app.</summary>
+        public static async Task<User> LogIn(params string[] roles)
+        {
+            var email = Guid.NewGuid().ToString("N") + "@example.test";
+            var user = Users.AddUser(email, "geheim123", "Anna", "Koch", roles);
+            await Mvx.Resolve<IAuthenticationProcessService>().AuthenticateUser(email, "geheim123");
+            return user;
+        }
+
         /// <summary>The recipe items a list shows, also those inside its containers.</summary>
         public static IEnumerable<AbstractRecipeViewItem> Recipes(IEnumerable items)
         {
