@@ -24,11 +24,18 @@ namespace MvvmCross.Platform.IoC
 
         public static MvxSimpleIoCContainer Instance => _flowInstance.Value ?? _instance;
 
+        // The new container serves the flow that made it at once; work outside that flow keeps the
+        // one before until Publish, which the setup calls once the new one is filled.
         public static MvxSimpleIoCContainer Initialize()
         {
-            _instance = new MvxSimpleIoCContainer();
-            _flowInstance.Value = _instance;
-            return _instance;
+            var container = new MvxSimpleIoCContainer();
+            _flowInstance.Value = container;
+            return container;
+        }
+
+        public static void Publish()
+        {
+            _instance = Instance;
         }
 
         public void RegisterType(Type interfaceType, Type implementationType)

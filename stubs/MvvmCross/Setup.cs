@@ -43,6 +43,7 @@ namespace MvvmCross.Core.Platform
             InitializeViewsContainer();
             InitializeViewDispatcher();
             InitializeLastChance();
+            MvxSimpleIoCContainer.Publish();
         }
 
         protected virtual IMvxTrace CreateDebugTrace() => new MvxDebugTrace();
