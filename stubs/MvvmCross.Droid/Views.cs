@@ -20,8 +20,8 @@ namespace MvvmCross.Droid.Views
     }
 
     // No activity or fragment is created here. Show loads the request's view model and puts it on
-    // top of the shown view models, as the screen that shows it would; a view model is added once
-    // loaded, so one that shows others from its Init or Start ends above them. A close hint takes
+    // top of the shown view models, as the screen that shows it would; one that shows others from
+    // its Init or Start stays below them, as a host screen holds the screens it shows. A close hint takes
     // its view model off, so the one below is the current one again. Changed is raised after each
     // change, on the thread that made it. A host goes back with
     // ChangePresentation(new MvxClosePresentationHint(CurrentViewModel)).
@@ -52,9 +52,12 @@ namespace MvvmCross.Droid.Views
 
         public virtual void Show(MvxViewModelRequest request)
         {
+            int position;
+            lock (_shown)
+                position = _shown.Count;
             var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
             lock (_shown)
-                _shown.Add(viewModel);
+                _shown.Insert(Math.Min(position, _shown.Count), viewModel);
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
