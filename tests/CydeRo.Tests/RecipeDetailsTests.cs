@@ -43,6 +43,9 @@ namespace CydeRo.Tests
             Assert.Equal("800 g", Amount(details, "Tomaten"));
             Assert.Contains(Items(details).OfType<RecipeDetailsCookingStepOnlyTextViewItem>(), s => s.Description == "Pürieren, mit Basilikum anrichten.");
             Assert.True(details.CanOpenCookingMode);
+            var nutrition = Items(details).OfType<RecipeDetailsNutritionalValueViewItem>().Single();
+            Assert.Equal(new[] { "160 kcal", "6 g", "20 g", "4 g" },
+                new[] { nutrition.KcalDisplayString, nutrition.FatDisplayString, nutrition.CarbohydratesDisplayString, nutrition.ProteinDisplayString });
         }
 
         [Fact]

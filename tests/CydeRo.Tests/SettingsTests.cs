@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -46,6 +47,14 @@ namespace CydeRo.Tests
             var root = await TestApp.Shown<BBRootViewModel>();
             var profile = await Profile();
             Assert.Equal(new[] { "Anmelden|", "Mitteilungen|", "Sprache|Deutsch", "Hilfe|", "Datenschutz|", "Nutzungsbedingungen|", "Impressum|" }, Rows(profile));
+
+            // The legal row shows the licences bundled as an asset.
+            profile.ViewItems[2].Items[2].ItemSelectedCommand.Execute(null);
+            var legal = await TestApp.Shown<WebViewViewModel>();
+            Assert.Equal("file:///android_asset/Html/licenses.html", legal.Url);
+            using (var page = new StreamReader(Mvx.Resolve<IAssetFileStreamService>().Open("Html/licenses.html")))
+                Assert.Contains("Licences", page.ReadToEnd());
+            legal.CloseCommand.Execute(null);
 
             // A gluten-free subscriber, back on the profile from the notification settings.
             var email = Guid.NewGuid().ToString("N") + "@example.test";
