@@ -24,13 +24,15 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
 using QuasaDex.Core.Core;
+using QuasaDex.Resources.Core;
 
 namespace CydeRo.Host
 {
     internal static class Program
     {
-        private const string Help = "Commands: set [<item number>.]<Property> <value> | run <Command> [item number | text]"
-            + " | run <item number> (tap it) | alert <positive|negative|neutral|button text|cancel> | back | tab <1-4|name> | show | quit";
+        private const string Help = "Commands: set [<item number>.]<Property> <value> | run <Command> [item number | number | text]"
+            + " | run <item number> (tap it) | choose <option number> | alert <positive|negative|neutral|button text|cancel> | back"
+            + " | tab <1-4|name> | open <link> | leave | return | show [item number] | quit";
 
         private const BindingFlags AnyCase = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
 
@@ -43,6 +45,9 @@ namespace CydeRo.Host
         private static MvxAndroidViewPresenter _presenter;
         private static List<object> _items = new List<object>(); // the numbered list items, as last printed
         private static bool _busy; // the last render saw the screen still loading
+        private static bool _away; // the app was left with the home key
+        private static int _sentShown; // how many of the intents sent to other apps are printed
+        private static (ProfileViewItem Row, IList<string> Options) _popUp; // an open pop-up menu
 
         private static int Main(string[] args)
         {
@@ -76,6 +81,8 @@ namespace CydeRo.Host
             // A view appears once the looper is done with what showed it.
             _presenter = (MvxAndroidViewPresenter)Mvx.Resolve<IMvxAndroidViewPresenter>();
             _presenter.Changed += (sender, e) => new Handler(Looper.MainLooper).Post(() => Guard(() => UpdateAppearance()));
+            // The root view's part: a tab switch a link or a screen asks for selects the tab.
+            _presenter.AddPresentationHintHandler<SwitchTabPresentationHint>(hint => SelectTab(hint.TargetTabIndex));
             OnMain(() => ActivityHost.Launch(typeof(SplashScreenView)));
             Refresh(30000);
             Console.WriteLine(Help);
@@ -89,13 +96,25 @@ namespace CydeRo.Host
                 if (Console.IsInputRedirected)
                     Console.WriteLine(line);
                 var (verb, rest) = Split(line);
+                if (!new[] { "choose", "show" }.Contains(verb.ToLowerInvariant()))
+                    _popUp = default; // a pop-up menu closes at any other touch
                 switch (verb.ToLowerInvariant())
                 {
                     case "": continue;
                     case "quit": System.Environment.Exit(0); break;
-                    case "show": break;
+                    case "show":
+                        if (rest != "")
+                        {
+                            ShowItem(rest);
+                            continue;
+                        }
+                        break;
                     case "set": Set(rest); break;
                     case "run": Run(rest); break;
+                    case "choose": Choose(rest); break;
+                    case "open": Open(rest); break;
+                    case "leave": LeaveOrReturn(true); break;
+                    case "return": LeaveOrReturn(false); break;
                     case "alert": Alert(rest); break;
                     case "back": Back(); break;
                     case "tab": Tab(rest); break;
@@ -175,7 +194,7 @@ namespace CydeRo.Host
         private static bool UpdateAppearance()
         {
             var (screen, _, _, frames) = Screen();
-            var visible = frames.Append(screen).Where(vm => vm != null).ToList();
+            var visible = _away ? new List<IMvxViewModel>() : frames.Append(screen).Where(vm => vm != null).ToList();
             var gone = Appeared.Except(visible).ToList();
             var come = visible.Except(Appeared).ToList();
             Appeared.RemoveAll(gone.Contains);
@@ -208,6 +227,16 @@ namespace CydeRo.Host
                 text = Settle(maxMilliseconds);
             }
             Console.Write(text);
+            // What the app handed to other apps since the last screen (a browser, a mail or share target).
+            foreach (var intent in ActivityHost.SentOut.Skip(_sentShown))
+            {
+                var target = intent.Action == Intent.ActionChooser ? intent.Extras.GetParcelable(Intent.ExtraIntent) as Intent ?? intent : intent;
+                Console.WriteLine($">> To another app{(target != intent ? $" (chooser \"{intent.GetStringExtra(Intent.ExtraTitle)}\")" : "")}: {target.Action}"
+                    + (target.Data == null ? "" : $" {target.Data}") + (target.Type == null ? "" : $" type {target.Type}")
+                    + (target.GetStringExtra(Intent.ExtraSubject) is string subject ? $" subject \"{Clip(subject)}\"" : "")
+                    + (target.GetStringExtra(Intent.ExtraText) is string body ? $" text \"{Clip(body)}\"" : ""));
+                _sentShown++;
+            }
         }
 
         private static string Settle(int maxMilliseconds)
@@ -242,7 +271,9 @@ namespace CydeRo.Host
                 if (above.Count > 0)
                     o.AppendLine("Shown on top: " + string.Join(" > ", above));
             }
-            if (screen == null)
+            if (_away)
+                o.AppendLine("(the app is in the background: type return)");
+            else if (screen == null)
                 o.AppendLine("(nothing shown yet)");
             else
             {
@@ -263,6 +294,9 @@ namespace CydeRo.Host
                 o.AppendLine("   Buttons: " + string.Join(", ", dialog.Buttons.Select(b => $"{b.Key.ToString().ToLowerInvariant()} \"{b.Value}\""))
                     + (dialog.Cancelable ? " (or cancel)" : ""));
             }
+            if (_popUp.Row != null)
+                o.AppendLine($"!! Pop-up menu of \"{_popUp.Row.Title}\" (choose <option number>): "
+                    + string.Join("  ", _popUp.Options.Select((option, i) => $"[{i + 1}] {option}")));
             _items = items;
             return o.ToString();
         }
@@ -308,7 +342,8 @@ namespace CydeRo.Host
             var properties = IsScalar(item) ? new List<PropertyInfo>() : Properties(item).ToList();
             var header = properties.FirstOrDefault(p => p.Name == "Header");
             var lists = properties.Where(p => p.Name == "Items" && typeof(IEnumerable).IsAssignableFrom(p.PropertyType)).ToList();
-            var nested = properties.Where(p => p != header && p.PropertyType.Name.EndsWith("ViewItem")).ToList();
+            // A row's reference to its section (ParentViewItem) is not opened.
+            var nested = properties.Where(p => p != header && p.PropertyType.Name.EndsWith("ViewItem") && !p.Name.StartsWith("Parent")).ToList();
             if (header == null && lists.Count == 0 && nested.Count == 0)
             {
                 Row(item, "", o, items);
@@ -430,16 +465,26 @@ namespace CydeRo.Host
             {
                 if ((parameter = Item(tapped)) == null)
                     return;
+                if (parameter is ProfileViewItem { AndroidNavigation: NavigationType.PopUp } row && Targets().First() is ProfileViewModel profile)
+                {
+                    // ProfileView's pop-up menu: the languages, or the recipe types; a choice runs the row's command.
+                    _popUp = (row, row.Title == NMResources.GetString("ProfileLanguageItemTitle") ? profile.LanguageNames : profile.RecipeTypeSelectionOptions);
+                    return;
+                }
                 command = Properties(parameter).Where(p => p.Name.Contains("Click") || p.Name.Contains("Select"))
                     .Select(p => Get(p, parameter)).OfType<ICommand>().FirstOrDefault() ?? Command(Targets(), "ItemClickCommand");
             }
             else
             {
+                // A command that takes a number (a rating, a page, an option index) gets it, as the view's control passes it.
+                command = Command(Targets(), name);
+                var takesNumber = command != null && (ArgumentType(command) == typeof(int) || name.EndsWith("IndexCommand", StringComparison.OrdinalIgnoreCase));
                 object item = null;
-                if (int.TryParse(argument, out var number) && (item = Item(number)) == null)
+                var isNumber = int.TryParse(argument, out var number);
+                if (isNumber && !takesNumber && (item = Item(number)) == null)
                     return;
-                command = Command(Targets(), name) ?? (item == null ? null : Command(new[] { item }, name));
-                parameter = item ?? (argument == "" ? null : argument);
+                command ??= item == null ? null : Command(new[] { item }, name);
+                parameter = takesNumber && isNumber ? number : item ?? (argument == "" ? null : argument);
             }
             if (command == null)
             {
@@ -447,10 +492,7 @@ namespace CydeRo.Host
                 return;
             }
             // A command that takes an argument of another type than the row gets none.
-            var generic = command.GetType();
-            while (generic != null && !generic.IsGenericType)
-                generic = generic.BaseType;
-            if (generic != null && parameter != null && !(parameter is string) && !generic.GetGenericArguments()[0].IsInstanceOfType(parameter))
+            if (ArgumentType(command) is Type argumentType && parameter != null && !(parameter is string) && !argumentType.IsInstanceOfType(parameter))
                 parameter = null;
             OnMain(() =>
             {
@@ -459,6 +501,67 @@ namespace CydeRo.Host
                 else
                     Console.WriteLine("(the command cannot run now)");
             });
+        }
+
+        // The type a generic command takes, or null.
+        private static Type ArgumentType(ICommand command)
+        {
+            var generic = command.GetType();
+            while (generic != null && !generic.IsGenericType)
+                generic = generic.BaseType;
+            return generic?.GetGenericArguments()[0];
+        }
+
+        // A choice in the open pop-up menu, as ProfileView's menu hands it to the row's command.
+        private static void Choose(string text)
+        {
+            var (row, options) = _popUp;
+            if (row == null || !int.TryParse(text, out var number) || number < 1 || number > options.Count)
+            {
+                Console.WriteLine(row == null ? "No pop-up menu is open (tap its row)" : $"Choose 1 to {options.Count}");
+                return;
+            }
+            _popUp = default;
+            OnMain(() => row.ItemSelectedCommand.Execute(new PopUpItemClickCommandArgs(row, number - 1)));
+        }
+
+        // One list item's values and commands.
+        private static void ShowItem(string text)
+        {
+            if (!int.TryParse(text, out var number) || Item(number) is not object item)
+                return;
+            var o = new StringBuilder($"[{number}] {(IsScalar(item) ? Text(item) : Caption(item))}\n");
+            if (!IsScalar(item))
+                Describe(item, o, new List<object>(), false);
+            Console.Write(o);
+        }
+
+        // A link opened in another app: Android hands it to the app's activity whose intent filter takes it.
+        private static void Open(string link)
+        {
+            _away = false;
+            OnMain(() =>
+            {
+                if (ActivityHost.Deliver(new Intent(Intent.ActionView, Android.Net.Uri.Parse(link))) == null)
+                    Console.WriteLine("No activity of the app takes this link: Android would open it in another app");
+            });
+        }
+
+        // The home key, or the app's icon while it is in the background: the activity is stopped or started
+        // again, and the shown view models disappear or appear, as their views do.
+        private static void LeaveOrReturn(bool leave)
+        {
+            if (_away == leave)
+            {
+                Console.WriteLine(leave ? "The app is already in the background" : "The app is in the foreground");
+                return;
+            }
+            _away = leave;
+            if (leave)
+                ActivityHost.Leave();
+            else
+                ActivityHost.Return();
+            OnMain(() => UpdateAppearance());
         }
 
         private static ICommand Command(IEnumerable<object> targets, string name) => targets
@@ -497,24 +600,27 @@ namespace CydeRo.Host
                 });
         }
 
-        // Choosing a tab: what was shown on top of the tabs is closed, as the root view does, and the tab is selected.
         private static void Tab(string which)
         {
-            var (_, root, tabs, _) = Screen();
             var index = int.TryParse(which, out var number) ? number - 1
                 : which == "" ? -1 : Array.FindIndex(TabTypes, t => t.Name.Contains(which, StringComparison.OrdinalIgnoreCase));
-            if (root == null || index < 0 || index >= TabTypes.Length)
-            {
+            var done = false;
+            if (index >= 0 && index < TabTypes.Length)
+                OnMain(() => done = SelectTab(index));
+            if (!done)
                 Console.WriteLine("Tabs: 1 today, 2 search, 3 cookbook, 4 profile");
-                return;
-            }
-            var above = AboveTabs(root, tabs).Reverse().ToList();
-            OnMain(() =>
-            {
-                foreach (var viewModel in above)
-                    _presenter.ChangePresentation(new MvxClosePresentationHint(viewModel));
-                root.SelectedTab = index;
-            });
+        }
+
+        // Choosing a tab: what was shown on top of the tabs is closed, as the root view does, and the tab is selected.
+        private static bool SelectTab(int index)
+        {
+            var (_, root, tabs, _) = Screen();
+            if (root == null)
+                return false;
+            foreach (var viewModel in AboveTabs(root, tabs).Reverse().ToList())
+                _presenter.ChangePresentation(new MvxClosePresentationHint(viewModel));
+            root.SelectedTab = index;
+            return true;
         }
     }
 }

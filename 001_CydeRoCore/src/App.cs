@@ -63,13 +63,15 @@ namespace CydeRo.Core
         }
 
         /// <summary>
-        /// Only the async tasks run on resume; the blocking launch tasks are not repeated.
+        /// On resume the tasks for launch and foregrounding run again; the launch-only ones are not
+        /// repeated.
         /// </summary>
         protected override void OnAppWillEnterForeground()
         {
             base.OnAppWillEnterForeground();
 
             var automatedTasksProcessService = Mvx.Resolve<IAutomatedTasksProcessService>();
+            automatedTasksProcessService.RunAutomatedBlockingTasksForLaunchAndForegrounding();
             automatedTasksProcessService.RunAutomatedAsyncTasksForLaunchAndForegrounding();
         }
 

@@ -8,6 +8,7 @@ using AndroidX.Fragment.App;
 using CydeRo.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
+using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
 
 namespace CydeRo.UI.Droid
@@ -39,6 +40,21 @@ namespace CydeRo.UI.Droid
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.BBRootView);
+            Mvx.Resolve<IMvxAndroidViewPresenter>().AddPresentationHintHandler<SwitchTabPresentationHint>(SwitchTab);
+        }
+
+        /// <summary>
+        /// A tab switch asked for by a link or a screen: the tab is chosen as a tap on it would.
+        /// </summary>
+        private bool SwitchTab(SwitchTabPresentationHint hint)
+        {
+            var tabCommands = new[]
+            {
+                ViewModel.ShowTodayViewModelCommand, ViewModel.ShowRecipeSearchViewModelCommand,
+                ViewModel.ShowCookbookViewModelCommand, ViewModel.ShowProfileViewModelCommand
+            };
+            tabCommands[hint.TargetTabIndex].Execute(null);
+            return true;
         }
 
         public override bool CanShowRequest(MvxViewModelRequest request)

@@ -202,7 +202,9 @@ namespace Android.App
     /// application object and call OnCreate; create the activity an intent names, set its Intent and
     /// take it through OnCreate, OnStart, OnPostCreate, OnResume (and a layout pass), covering the
     /// previous one (OnPause, OnStop); finish an activity (OnPause, OnStop, OnDestroy) and resume the
-    /// one below; go back. Context.StartActivity comes here for intents that name an activity class.
+    /// one below; go back; leave the app and return to it; deliver another app's intent to the activity
+    /// that takes it. Context.StartActivity comes here: an intent that names an activity class starts
+    /// it, any other is kept as sent out to another app.
     /// Transitions run on the main looper, so one started from inside a lifecycle method runs after
     /// that method returns. Honoured: NoHistory (attribute or flag), ClearTop, ClearTask.
     /// </summary>
@@ -233,6 +235,8 @@ namespace Android.App
         {
             lock (stack)
                 stack.Clear ();
+            lock (sentOut)
+                sentOut.Clear ();
             Dialog.CloseAll ();
             var ctor = applicationType.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
                 new [] { typeof (IntPtr), typeof (JniHandleOwnership) }, null);
@@ -256,10 +260,44 @@ namespace Android.App
         /// <summary>Does what the back key does: the current activity's OnBackPressed.</summary>
         public static void Back () => Looper.MainLooper.Post (() => Current?.OnBackPressed ());
 
+        /// <summary>Does what the home key does: the current activity is paused and stopped.</summary>
+        public static void Leave () => Looper.MainLooper.Post (() => Current?.MoveTo (Activity.Created));
+
+        /// <summary>Does what the app's icon does while the app is in the background: the current
+        /// activity is restarted, started and resumed.</summary>
+        public static void Return () => Looper.MainLooper.Post (() => {
+            Current?.MoveTo (Activity.Resumed);
+            Current?.Layout ();
+        });
+
+        /// <summary>Does what Android does with an intent another app sends (a link opened in a
+        /// browser or a mail): starts the app's activity whose IntentFilter takes the intent's action
+        /// and its data's scheme and host. Null when none does: Android would hand it to another app.</summary>
+        public static Activity Deliver (Intent intent)
+        {
+            var type = Application.Context?.GetType ().Assembly.GetTypes ().FirstOrDefault (t => typeof (Activity).IsAssignableFrom (t)
+                && t.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Takes (intent)));
+            return type == null ? null : Launch (type, intent);
+        }
+
+        static readonly List<Intent> sentOut = new List<Intent> ();
+
+        /// <summary>The intents the app started that name none of its activities, oldest first: on a
+        /// phone another app (a browser, a mail or share target) takes them.</summary>
+        public static IReadOnlyList<Intent> SentOut {
+            get {
+                lock (sentOut)
+                    return sentOut.ToArray ();
+            }
+        }
+
         internal static void Start (Intent intent)
         {
             if (intent?.ActivityType != null && typeof (Activity).IsAssignableFrom (intent.ActivityType))
                 Launch (intent.ActivityType, intent);
+            else if (intent != null)
+                lock (sentOut)
+                    sentOut.Add (intent);
         }
 
         static void Start (Activity next)
@@ -320,6 +358,24 @@ namespace Android.App
         public bool NoHistory { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
+    }
+
+    /// <summary>An intent an activity takes from other apps: one of the actions, with data of the
+    /// scheme and, where hosts are given, of one of them ("*." before a host takes its subdomains).</summary>
+    [AttributeUsage (AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute (string [] actions) { Actions = actions; }
+
+        public string [] Actions { get; }
+        public string [] Categories { get; set; }
+        public string DataScheme { get; set; }
+        public string [] DataHosts { get; set; }
+
+        internal bool Takes (Intent intent)
+            => Actions.Contains (intent.Action) && intent.Data?.Scheme == DataScheme
+                && (DataHosts == null || DataHosts.Any (h => h == intent.Data.Host
+                    || (h.StartsWith ("*.") && (intent.Data.Host ?? "").EndsWith (h.Substring (1)))));
     }
 
     [AttributeUsage (AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false, Inherited = false)]

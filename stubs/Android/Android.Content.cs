@@ -129,7 +129,7 @@ namespace Android.Content
         public string ClassName { get; }
     }
 
-    /// <summary>An intent keeps its action, data, flags, extras and the activity class it names.</summary>
+    /// <summary>An intent keeps its action, data, type, flags, extras and the activity class it names.</summary>
     [Register ("android/content/Intent", DoNotGenerateAcw = true)]
     public class Intent : Java.Lang.Object, IParcelable
     {
@@ -142,6 +142,8 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 
         Bundle extras;
 
@@ -159,6 +161,7 @@ namespace Android.Content
         public ComponentName Component { get; }
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
+        public string Type { get; set; }
         public ActivityFlags Flags { get; set; }
         public Bundle Extras => extras == null ? null : new Bundle (extras);
 

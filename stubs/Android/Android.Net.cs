@@ -12,6 +12,7 @@ namespace Android.Net
         protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
         public virtual string Scheme => null;
+        public virtual string Host => null;
 
         public static Uri Parse (string uriString) => new StringUri (uriString);
 
@@ -20,6 +21,7 @@ namespace Android.Net
             readonly string value;
             public StringUri (string value) { this.value = value ?? ""; }
             public override string Scheme => value.IndexOf (':') is int colon && colon > 0 ? value.Substring (0, colon) : null;
+            public override string Host => System.Uri.TryCreate (value, UriKind.Absolute, out var uri) ? uri.Host : null;
             public override string ToString () => value;
         }
     }

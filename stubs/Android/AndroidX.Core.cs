@@ -47,7 +47,6 @@ namespace AndroidX.Core.App
             public static IntentBuilder From (Activity launchingActivity) => new IntentBuilder (launchingActivity);
 
             public Intent Intent { get; } = new Intent (Intent.ActionSend);
-            public string Type { get; private set; }
 
             public IntentBuilder SetText (string text)
             {
@@ -63,7 +62,7 @@ namespace AndroidX.Core.App
 
             public IntentBuilder SetType (string mimeType)
             {
-                Type = mimeType;
+                Intent.Type = mimeType;
                 return this;
             }
 

@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross 5's Android parts (not served here): the presenter, the views container, the lifetime monitor, the view interfaces, the splash screen and the view-model caches.
+// Stand-in for MvvmCross 5's Android parts (not served here): the presenter with the activity that stands for its views, the views container, the lifetime monitor, the view interfaces, the splash screen and the view-model caches.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,10 +24,13 @@ namespace MvvmCross.Droid.Views
     // its Init or Start stays below them, as a host screen holds the screens it shows. A close hint takes
     // its view model off, so the one below is the current one again. Changed is raised after each
     // change, on the thread that made it. A host goes back with
-    // ChangePresentation(new MvxClosePresentationHint(CurrentViewModel)).
+    // ChangePresentation(new MvxClosePresentationHint(CurrentViewModel)). Any other hint goes to the
+    // handler added for its type, as a view adds one. A view model shown over the splash screen
+    // starts MvxViewModelsActivity, as a phone starts the view's activity there.
     public class MvxAndroidViewPresenter : IMvxAndroidViewPresenter
     {
         private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
+        private readonly Dictionary<Type, Func<MvxPresentationHint, bool>> _hintHandlers = new Dictionary<Type, Func<MvxPresentationHint, bool>>();
 
         public event EventHandler Changed;
 
@@ -58,12 +61,25 @@ namespace MvvmCross.Droid.Views
             var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
             lock (_shown)
                 _shown.Insert(Math.Min(position, _shown.Count), viewModel);
+            if (ActivityHost.Current is IMvxAndroidSplashScreenActivity)
+                ActivityHost.Launch(typeof(MvxViewModelsActivity));
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
-        // Other hints change nothing here.
+        public void AddPresentationHintHandler<THint>(Func<THint, bool> action) where THint : MvxPresentationHint
+        {
+            lock (_hintHandlers)
+                _hintHandlers[typeof(THint)] = hint => action((THint)hint);
+        }
+
+        // Hints with no handler, other than close hints, change nothing here.
         public virtual void ChangePresentation(MvxPresentationHint hint)
         {
+            Func<MvxPresentationHint, bool> handler;
+            lock (_hintHandlers)
+                _hintHandlers.TryGetValue(hint.GetType(), out handler);
+            if (handler != null && handler(hint))
+                return;
             if (!(hint is MvxClosePresentationHint closeHint))
                 return;
             bool removed;
@@ -74,6 +90,12 @@ namespace MvvmCross.Droid.Views
             else
                 Mvx.TaggedWarning("MvxAndroidViewPresenter", "Cannot close " + closeHint.ViewModelToClose?.GetType().Name + ": it is not shown");
         }
+    }
+
+    // Stands for the activities that would show the presenter's view models; none is started here,
+    // so it has no view model and no views. Like them, it takes the place of the splash screen.
+    public sealed class MvxViewModelsActivity : MvxAppCompatActivity
+    {
     }
 
     public interface IMvxAndroidViewsContainer : IMvxViewsContainer

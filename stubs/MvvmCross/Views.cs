@@ -17,6 +17,7 @@ namespace MvvmCross.Core.Views
     {
         void Show(MvxViewModelRequest request);
         void ChangePresentation(MvxPresentationHint hint);
+        void AddPresentationHintHandler<THint>(Func<THint, bool> action) where THint : MvxPresentationHint;
     }
 
     // Hands requests and hints to the presenter, on the main thread (inline here).

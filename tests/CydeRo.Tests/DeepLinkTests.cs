@@ -4,9 +4,8 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using CydeRo.Core;
-using MvvmCross.Droid.Support.V7.AppCompat;
+using CydeRo.UI.Droid;
 using MvvmCross.Platform;
-using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Platform.Platform;
 using Xunit;
 
@@ -14,14 +13,6 @@ namespace CydeRo.Tests
 {
     public class DeepLinkTests
     {
-        /// <summary>The screen on top, which hands a link the app does not open itself to Android.</summary>
-        private class TopScreen : MvxAppCompatActivity
-        {
-            public Intent Started { get; private set; }
-
-            public override void StartActivity(Intent intent) => Started = intent;
-        }
-
         /// <summary>What the app logs.</summary>
         private class Log : IMvxTrace
         {
@@ -38,46 +29,58 @@ namespace CydeRo.Tests
             public void Trace(MvxTraceLevel level, string tag, string message, params object[] args) => Trace(level, tag, string.Format(message, args));
         }
 
-        /// <summary>A link opened, as the app's link entry publishes it; kept for the link service if it is not up yet.</summary>
-        private static async Task<IDeepLinkProcessService> Open(string url, NMDeepLink.DeepLinkType type, bool appReady = true)
+        /// <summary>A link opened in another app while the app's screens are up.</summary>
+        private static async Task Open(string url)
         {
-            var deepLinks = Mvx.Resolve<IDeepLinkProcessService>();
-            await TestApp.Until(() => deepLinks.UIState == DeepLinkUIState.ReadyForDeepLinks);
-            if (!appReady)
-                deepLinks.UIState = DeepLinkUIState.NotReady;
-            Mvx.Resolve<INMMessenger>().Publish(new NMDeepLinkOpenedMessage(typeof(DeepLinkTests), NMDeepLink.CreateDeepLinkWithUrlString(url, type)),
-                NMMessageDeliveryType.ImmediatelyOrOnNextSubscription);
-            return deepLinks;
+            await TestApp.Until(() => Mvx.Resolve<IDeepLinkProcessService>().UIState == DeepLinkUIState.ReadyForDeepLinks);
+            Assert.IsType<SplashScreenView>(TestApp.Open(url));
         }
 
         [Fact]
-        public async Task NewspaperLinkWaitsUntilTheAppIsReadyThenOpensTheMagazine()
+        public async Task NewspaperLinkStartsTheAppAndOpensTheMagazineOnceItsTabsAreUp()
         {
-            await TestApp.Start();
-            var deepLinks = await Open("x-samplekitchen-recipes://newspaper", NMDeepLink.DeepLinkType.Predefined, appReady: false);
-            var pending = Mvx.Resolve<INMDeepLinkToPendingActionsTranslatorService>();
-            await TestApp.Until(() => pending.PendingDeepLinkActions.Count == 1);
-            Assert.Empty(TestApp.Presenter.ShownViewModels.OfType<NewspaperRecipesViewModel>());
-
-            // The root's screens are up again.
-            deepLinks.UIState = DeepLinkUIState.ReadyForDeepLinks;
+            await TestApp.Start("x-samplekitchen-recipes://newspaper");
             var newspaper = await TestApp.Shown<NewspaperRecipesViewModel>();
             await TestApp.Until(() => newspaper.Title == "Magazin");
-            Assert.Empty(pending.PendingDeepLinkActions);
-            Assert.Single(TestApp.Presenter.ShownViewModels.OfType<NewspaperRecipesViewModel>());
+
+            // The link waited for the root's screens: the magazine is shown above all four tabs.
+            var shown = TestApp.Presenter.ShownViewModels.ToList();
+            Assert.All(new[] { typeof(TodayViewModel), typeof(RecipeSearchViewModel), typeof(CookbookViewModel), typeof(ProfileViewModel) },
+                tab => Assert.True(shown.FindIndex(vm => vm.GetType() == tab) is int i && i >= 0 && i < shown.IndexOf(newspaper)));
+            Assert.Single(shown.OfType<NewspaperRecipesViewModel>());
+            Assert.Empty(Mvx.Resolve<INMDeepLinkToPendingActionsTranslatorService>().PendingDeepLinkActions);
+        }
+
+        [Fact]
+        public async Task CookbookLinkInTheRunningAppSwitchesTheTabWithoutStartingTheAppAgain()
+        {
+            await TestApp.Start();
+            var tabs = new List<SwitchTabPresentationHint.Tab>();
+            // What the root view does with the hint: choose the tab.
+            TestApp.Presenter.AddPresentationHintHandler<SwitchTabPresentationHint>(hint =>
+            {
+                lock (tabs)
+                    tabs.Add(hint.TargetTab);
+                return true;
+            });
+
+            await Open("x-samplekitchen-recipes://cookbook");
+            await TestApp.Until(() => { lock (tabs) return tabs.Count == 1; });
+            Assert.Equal(SwitchTabPresentationHint.Tab.Cookbook, tabs.Single());
+            await TestApp.Until(() => !ActivityHost.Activities.OfType<SplashScreenView>().Any());
+            Assert.Single(TestApp.Presenter.ShownViewModels.OfType<BBRootViewModel>());
         }
 
         [Fact]
         public async Task UniversalLinkTheAppCannotHandleIsOpenedOutsideTheApp()
         {
             await TestApp.Start();
-            var top = (TopScreen)ActivityHost.Launch(typeof(TopScreen));
-            await TestApp.Until(() => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity == top);
 
-            await Open("https://www.example.org/recipes/4711?from=mail", NMDeepLink.DeepLinkType.UniversalLink);
-            await TestApp.Until(() => top.Started != null);
-            Assert.Equal(Intent.ActionView, top.Started.Action);
-            Assert.Equal("https://www.example.org/recipes/4711?from=mail", top.Started.Data.ToString());
+            await Open("https://www.samplekitchen.example/rezepte/4711?from=mail");
+            await TestApp.Until(() => ActivityHost.SentOut.Any());
+            var sent = ActivityHost.SentOut.Single();
+            Assert.Equal(Intent.ActionView, sent.Action);
+            Assert.Equal("https://www.samplekitchen.example/rezepte/4711?from=mail", sent.Data.ToString());
             Assert.Empty(Mvx.Resolve<INMDeepLinkToPendingActionsTranslatorService>().PendingDeepLinkActions);
         }
 
@@ -89,7 +92,7 @@ namespace CydeRo.Tests
             Mvx.RegisterSingleton<IMvxTrace>(log);
 
             // A key of the right form, but none the app's key decrypts.
-            await Open("https://www.samplekitchen.example/rezepte/ul/enc/AAAAAAAAAAAAAAAAAAAAAA--", NMDeepLink.DeepLinkType.UniversalLink);
+            await Open("https://www.samplekitchen.example/rezepte/ul/enc/AAAAAAAAAAAAAAAAAAAAAA--");
             await TestApp.Until(() => { lock (log.Lines) return log.Lines.Any(l => l.Contains("Failed to deserialize UL-key-string")); });
             Assert.Empty(TestApp.Presenter.ShownViewModels.OfType<UnlockedRecipeViewModel>());
             Assert.Null(Dialog.Shown);

@@ -53,7 +53,8 @@ namespace CydeRo.Tests
         public static MvxAndroidViewPresenter Presenter => (MvxAndroidViewPresenter)Mvx.Resolve<IMvxAndroidViewPresenter>();
 
         // Not async: the app's services must reach the test's own flow of work (see Mvx's container).
-        public static Task<MvxAndroidViewPresenter> Start()
+        /// <summary>Starts the app from its launcher icon, or from a link opened in another app.</summary>
+        public static Task<MvxAndroidViewPresenter> Start(string link = null)
         {
             var url = Backend.Urls.First();
             var root = Directory.CreateTempSubdirectory("cydero-test-").FullName;
@@ -62,11 +63,11 @@ namespace CydeRo.Tests
             Environment.SetEnvironmentVariable("ANDROID_DATA_DIR", Path.Combine(root, "data"));
             File.WriteAllText(Path.Combine(externalStorage, "config.json"),
                 JsonConvert.SerializeObject(new { soaUrl = url, webUrl = url, channelCode = "samplekitchen-app" }));
-            return Restart();
+            return Restart(link);
         }
 
         /// <summary>Starts the app again on the same installation, as after its process ended.</summary>
-        public static Task<MvxAndroidViewPresenter> Restart()
+        public static Task<MvxAndroidViewPresenter> Restart(string link = null)
         {
             MvxSingleton.ClearAllSingletons();
             ActivityHost.StartApplication(typeof(CydeRoApplication));
@@ -87,7 +88,10 @@ namespace CydeRo.Tests
                     (top as NMViewModel)?.OnViewModelWillAppear();
                 }
             };
-            ActivityHost.Launch(typeof(SplashScreenView));
+            if (link == null)
+                ActivityHost.Launch(typeof(SplashScreenView));
+            else
+                Assert.NotNull(Open(link));
             return Started(presenter);
         }
 
@@ -153,6 +157,9 @@ namespace CydeRo.Tests
                         yield return inner;
             }
         }
+
+        /// <summary>A link opened in another app: Android hands it to the app's activity that takes it, if any.</summary>
+        public static Activity Open(string link) => ActivityHost.Deliver(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(link)));
 
         /// <summary>The newest open alert, once one is open.</summary>
         public static async Task<Dialog> Alert()
