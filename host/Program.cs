@@ -231,10 +231,11 @@ namespace CydeRo.Host
             foreach (var intent in ActivityHost.SentOut.Skip(_sentShown))
             {
                 var target = intent.Action == Intent.ActionChooser ? intent.Extras.GetParcelable(Intent.ExtraIntent) as Intent ?? intent : intent;
-                Console.WriteLine($">> To another app{(target != intent ? $" (chooser \"{intent.GetStringExtra(Intent.ExtraTitle)}\")" : "")}: {target.Action}"
-                    + (target.Data == null ? "" : $" {target.Data}") + (target.Type == null ? "" : $" type {target.Type}")
-                    + (target.GetStringExtra(Intent.ExtraSubject) is string subject ? $" subject \"{Clip(subject)}\"" : "")
-                    + (target.GetStringExtra(Intent.ExtraText) is string body ? $" text \"{Clip(body)}\"" : ""));
+                var title = target != intent ? intent.GetStringExtra(Intent.ExtraTitle) : null;
+                Console.WriteLine($">> To another app{(target != intent ? " through a chooser" : "")}{(string.IsNullOrEmpty(title) ? "" : $" \"{title}\"")}: "
+                    + target.Action + (target.Data == null ? "" : $" {target.Data}") + (target.Type == null ? "" : $" type {target.Type}")
+                    + (target.GetStringExtra(Intent.ExtraSubject) is string subject ? $" subject \"{Clip(subject, int.MaxValue)}\"" : "")
+                    + (target.GetStringExtra(Intent.ExtraText) is string body ? $" text \"{Clip(body, int.MaxValue)}\"" : ""));
                 _sentShown++;
             }
         }
@@ -402,10 +403,10 @@ namespace CydeRo.Host
 
         private static string Text(object value) => value is Type type ? type.Name : Convert.ToString(value, CultureInfo.InvariantCulture);
 
-        private static string Clip(string text)
+        private static string Clip(string text, int length = 110)
         {
             text = text.Replace("\r", "").Replace("\n", " / ");
-            return text.Length > 110 ? text.Substring(0, 107) + "..." : text;
+            return text.Length > length ? text.Substring(0, length - 3) + "..." : text;
         }
 
         private static (string Head, string Tail) Split(string text)

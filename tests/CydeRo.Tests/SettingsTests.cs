@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using CydeRo.Core;
+using CydeRo.UI.Droid;
 using MvvmCross.Platform;
 using Xunit;
 
@@ -154,6 +155,18 @@ namespace CydeRo.Tests
             await rating.ShowRatingUiIfNecessary();
             Assert.Equal(3, preferences.NumberOfTimesShownRatingUI);
             Assert.Equal(2, shown());
+        }
+
+        [Fact]
+        public async Task LeavingTheAppAndComingBackCountsForTheRatingLikeALaunch()
+        {
+            await TestApp.Start();
+            var usage = Mvx.Resolve<IUsageProcessService>();
+            await TestApp.Until(() => usage.GetAppLaunchAndForegroundingCount() == 1 && !(ActivityHost.Current is SplashScreenView));
+
+            ActivityHost.Leave();
+            ActivityHost.Return();
+            await TestApp.Until(() => usage.GetAppLaunchAndForegroundingCount() == 2);
         }
 
         [Fact]
