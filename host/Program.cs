@@ -549,7 +549,7 @@ namespace CydeRo.Host
         }
 
         // The home key, or the app's icon while it is in the background: the activity is stopped or started
-        // again, and the shown view models disappear or appear, as their views do.
+        // again; the screen's refresh then makes the shown view models disappear or appear, as their views do.
         private static void LeaveOrReturn(bool leave)
         {
             if (_away == leave)
@@ -562,7 +562,6 @@ namespace CydeRo.Host
                 ActivityHost.Leave();
             else
                 ActivityHost.Return();
-            OnMain(() => UpdateAppearance());
         }
 
         private static ICommand Command(IEnumerable<object> targets, string name) => targets

@@ -31,6 +31,7 @@ namespace MvvmCross.Droid.Views
     {
         private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
         private readonly Dictionary<Type, Func<MvxPresentationHint, bool>> _hintHandlers = new Dictionary<Type, Func<MvxPresentationHint, bool>>();
+        private Activity _viewsActivity;
 
         public event EventHandler Changed;
 
@@ -60,9 +61,12 @@ namespace MvvmCross.Droid.Views
                 position = _shown.Count;
             var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
             lock (_shown)
+            {
                 _shown.Insert(Math.Min(position, _shown.Count), viewModel);
-            if (ActivityHost.Current is IMvxAndroidSplashScreenActivity)
-                ActivityHost.Launch(typeof(MvxViewModelsActivity));
+                // Once: the activity may still be starting when the next view model is shown.
+                if (ActivityHost.Current is IMvxAndroidSplashScreenActivity && (_viewsActivity == null || _viewsActivity.IsDestroyed))
+                    _viewsActivity = ActivityHost.Launch(typeof(MvxViewModelsActivity));
+            }
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
