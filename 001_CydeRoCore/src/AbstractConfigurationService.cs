@@ -242,8 +242,8 @@ namespace CydeRo.Core
         public string PlayStoreUrl { get => "https://play.google.com/store/apps/details?id=com.example.recipes"; }
 
         /// <summary>
-        /// Production backend with a Distribution build still tracks in the Sandbox environment
-        /// with Warn logging; other builds against production use the Production environment. Any
+        /// Production backend with a non-Distribution build tracks in the Sandbox environment
+        /// with Warn logging; Distribution builds against production use the Production environment. Any
         /// backend besides Production and Staging gets a disabled configuration.
         /// </summary>
         public AdjustConfiguration AdjustConfiguration
@@ -271,8 +271,8 @@ namespace CydeRo.Core
                     };
 
                     // Changes the object built just above, so the Production values are
-                    // overwritten only for Distribution builds.
-                    if (this.BuildConfig == AppBuildConfig.Distribution)
+                    // overwritten only for non-Distribution builds.
+                    if (this.BuildConfig != AppBuildConfig.Distribution)
                     {
                         prodConfig.BaseAdjustConfig.Environment = NMAdjustEnvironment.Sandbox;
                         prodConfig.BaseAdjustConfig.LogLevel = NMAdjustLogLevel.Warn;
