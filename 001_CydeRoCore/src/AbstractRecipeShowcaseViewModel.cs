@@ -29,6 +29,7 @@ namespace CydeRo.Core
         private bool _wasLoggedInOnLastAppearance = false;
         private SubscriptionType _subscriptionTypeOnLastAppearance;
         private bool _shouldShowAllRecipes = false;
+        private bool _isRetryingAfterInvalidCredentials = false;
 
         private TaskCompletionSource<bool> _updateViewItemsTcs;
         protected bool _deviceOfflineExceptionOccurred = false;
@@ -329,9 +330,20 @@ namespace CydeRo.Core
             catch (InvalidCredentialsException exception)
             {
                 await _exceptionReportingService.ReportExceptionAsync(exception, true);
-                // Retries itself with no limit: if every fetch throws InvalidCredentialsException,
-                // this keeps reporting and calling again.
-                await UpdateScreenInternal();
+                // Retries itself once: if the retry also throws InvalidCredentialsException, it is
+                // reported and no further call is made.
+                if (!_isRetryingAfterInvalidCredentials)
+                {
+                    _isRetryingAfterInvalidCredentials = true;
+                    try
+                    {
+                        await UpdateScreenInternal();
+                    }
+                    finally
+                    {
+                        _isRetryingAfterInvalidCredentials = false;
+                    }
+                }
             }
             catch (Exception exception)
             {
