@@ -30,12 +30,14 @@ namespace CydeRo.Core
         }
 
         /// <summary>
-        /// The suffix is appended with "?" unconditionally, so a URI that already has a query ends
-        /// up with two "?" characters.
+        /// The suffix is appended with "?" or "&amp;" depending on whether the URI already has a query,
+        /// and any fragment is kept after it.
         /// </summary>
         protected override void PrepareHttpRequestMessage(System.Net.Http.HttpRequestMessage httpRequestMessage)
         {
-            string urlString = httpRequestMessage.RequestUri.AbsoluteUri + "?rez=wd";
+            Uri requestUri = httpRequestMessage.RequestUri;
+            string urlString = requestUri.GetLeftPart(UriPartial.Query)
+                + (string.IsNullOrEmpty(requestUri.Query) ? "?" : "&") + "rez=wd" + requestUri.Fragment;
             httpRequestMessage.RequestUri = new Uri(urlString);
 
             // Called after the URI is rewritten so the base preparation sees the final address.
