@@ -90,8 +90,8 @@ namespace CydeRo.Core
 
 		#region Logging Helpers
 		/// <summary>
-		/// Exceptions from the callback are logged and swallowed, so the returned task always
-		/// completes successfully; callers cannot tell that the operation failed.
+		/// Exceptions from the callback are logged and rethrown, so the returned task faults
+		/// when the operation fails.
 		/// </summary>
 		private Task RunLogged(Action callback, string originalCallerFilePath, string originalCallerMemberName, int originalCallerLineNumber, [CallerMemberName] string callerMemberName = "")
 		{
@@ -114,13 +114,14 @@ namespace CydeRo.Core
 				catch (Exception e)
 				{
 					Trace($"- <Task:{taskId}> faulted executing {callerMemberName} with exception {e}");
+					throw;
 				}
 			});
 		}
 
 		/// <summary>
-		/// When the callback throws, the exception is logged and default(TObject) is returned, e.g.
-		/// null for a class or 0 for int in GetRowCount.
+		/// When the callback throws, the exception is logged and rethrown, so the returned task
+		/// faults.
 		/// </summary>
 		private Task<TObject> RunLogged<TObject>(Func<TObject> callback, string originalCallerFilePath, string originalCallerMemberName, int originalCallerLineNumber, [CallerMemberName] string callerMemberName = "")
 		{
@@ -141,9 +142,8 @@ namespace CydeRo.Core
 				catch (Exception e)
 				{
 					Trace($"- <Task:{taskId}> faulted executing {callerMemberName} with exception {e}");
+					throw;
 				}
-
-				return default(TObject);
 			});
 		}
 		private string CreateCodeLocationString(string filePath, int lineNumber, string memberName)
