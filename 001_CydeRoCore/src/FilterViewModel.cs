@@ -332,8 +332,7 @@ namespace CydeRo.Core
             try
             {
                 // The list is rebuilt from SelectedFilters on every save. When the cap of eight is
-                // hit, an item can be marked selected in its category yet be missing from this
-                // list.
+                // hit, further picks are unselected, so they are missing from this list too.
                 _filter.SelectedFilterItems = SelectedFilters.Select(x => x.ItemReference).ToList();
                 await _filterProcessService.UpdateFilter(_filter, _filterIdentifier);
             }
@@ -404,11 +403,15 @@ namespace CydeRo.Core
         {
             if (filterItem.IsSelected)
             {
-                // Once eight filters are selected, further picks stay marked IsSelected on the
-                // item but are not added to this list.
+                // Once eight filters are selected, further picks are marked unselected again and
+                // are not added to this list.
                 if (SelectedFilters.Count < MaximumNumberOfSelectedFilters)
                 {
                     SelectedFilters.Add(filterItem);
+                }
+                else
+                {
+                    filterItem.IsSelected = false;
                 }
             }
             else

@@ -40,8 +40,7 @@ namespace CydeRo.Core
         }
 
         /// <summary>
-        /// This is computed from the items' IsSelected flags, not from SelectedFilterItems, so the
-        /// two can disagree when the cap applies.
+        /// This is computed from the items' IsSelected flags, not from SelectedFilterItems.
         /// </summary>
         public bool IsAnyFilterSelected
         {

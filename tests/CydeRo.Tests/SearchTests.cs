@@ -202,6 +202,7 @@ namespace CydeRo.Tests
                 Tap(dish);
             Assert.Equal(8, search.SelectedFilters.Count);
             Assert.DoesNotContain(search.FilterCategoryViewItems[0].Items.Last(), search.SelectedFilters);
+            Assert.False(search.FilterCategoryViewItems[0].Items.Last().IsSelected);
         }
 
         [Fact]
