@@ -7,7 +7,7 @@ using MvvmCross.Core.ViewModels;
 namespace CydeRo.Core
 {
     /// <summary>
-    /// Adds batch operations that suppress per-item notifications and raise a single Add event
+    /// Adds batch operations that suppress per-item notifications and raise a single change event
     /// afterwards.
     /// </summary>
     public class NMObservableCollection<T> : MvxObservableCollection<T>
@@ -42,7 +42,7 @@ namespace CydeRo.Core
             finally 
             {
                 SuppressEvents = false;
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items, index));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.ToList(), index));
             }
         }
       
@@ -96,9 +96,9 @@ namespace CydeRo.Core
             finally 
             {
                 SuppressEvents = false;
-                // A single Add event for the whole batch is raised, even though items were also
+                // A single Reset event for the whole batch is raised, since items were also
                 // replaced or removed.
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items, index));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
             }
         }
     }

@@ -146,10 +146,18 @@ namespace CydeRo.Tests
 
                 results.ShowSubsequentSearchResultsCommand.Execute(15);
                 Assert.False(results.IsSubsequentSearchInProgress);
+                // A list view learns of the new page from the collection's Add events.
+                var inserted = new List<object>();
+                results.SearchResultItems.CollectionChanged += (sender, e) =>
+                {
+                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+                        inserted.AddRange(e.NewItems.Cast<object>());
+                };
                 results.ShowSubsequentSearchResultsCommand.Execute(25);
                 await TestApp.Until(() => !results.IsSubsequentSearchInProgress);
                 Assert.Equal(36, Ids(results.SearchResultItems).Distinct().Count());
                 Assert.Equal(36, results.SearchResultItems.Count);
+                Assert.Equal(results.SearchResultItems.Skip(30), inserted.OfType<RecipeSearchViewItem>());
             }
             finally
             {
