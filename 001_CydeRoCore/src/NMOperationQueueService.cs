@@ -119,6 +119,15 @@ namespace CydeRo.Core
 				{
 					_isExecutingOperations = false;
 				}
+				bool hasPendingOperations;
+				lock (_pendingOperationsLock)
+				{
+					hasPendingOperations = _pendingOperations.Count > 0;
+				}
+				if (hasPendingOperations)
+				{
+					await ExecuteOperationsIfNecessary();
+				}
 			}
 		}
 
