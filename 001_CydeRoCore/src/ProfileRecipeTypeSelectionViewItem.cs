@@ -17,8 +17,8 @@ namespace CydeRo.Core
         public ProfileRecipeTypeSelectionViewItem(RecipeType recipeType, string recipeTypeDescriptionKey, bool isCurrentlySelectedRecipeType = false)
         {
             RecipeType = recipeType;
-            // The constructor receives a value already returned by NMResources.GetString, and
-            // DisplayName passes it through GetString again.
+            // The constructor receives a resource key, which DisplayName passes through
+            // GetString.
             _recipeTypeDescriptionKey = recipeTypeDescriptionKey;
             IsCurrentlySelectedRecipeType = isCurrentlySelectedRecipeType;
         }

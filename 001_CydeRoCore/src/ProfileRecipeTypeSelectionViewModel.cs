@@ -124,12 +124,12 @@ namespace CydeRo.Core
         {
             var viewItemGlutenFree = new ProfileRecipeTypeSelectionViewItem(
                 RecipeType.GlutenFree,
-                NMResources.GetString("ProfileRecipeTypeSelectionGlutenfree"),
+                "ProfileRecipeTypeSelectionGlutenfree",
                 _selectedRecipeType == RecipeType.GlutenFree);
 
             var viewItemAny = new ProfileRecipeTypeSelectionViewItem(
                 RecipeType.Any,
-                NMResources.GetString("ProfileRecipeTypeSelectionAll"),
+                "ProfileRecipeTypeSelectionAll",
                 _selectedRecipeType == RecipeType.Any);
 
             // A new list is assigned rather than the old one changed, since only the setter raises
