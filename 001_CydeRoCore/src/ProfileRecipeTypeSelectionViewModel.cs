@@ -59,6 +59,7 @@ namespace CydeRo.Core
             _title = isGlutenFreeOnlySubscription
                 ? NMResources.GetString("ProfileRecipeTypeItemTitleForGlutenFreeOnly")
                 : _title;
+            RaisePropertyChanged("Title");
             
             // Raises the change notification for ViewItems, so a view bound before this point is
             // refreshed.
