@@ -230,6 +230,7 @@ public class RecipeBackendService : AbstractBackendService, IRecipeBackendServic
         }
         catch (Exception ex)
         when (ex is DeviceOfflineException ||
+              ex is BackendException ||
               ex is InvalidCredentialsException)
         {
             throw;
