@@ -11,19 +11,19 @@ namespace CydeRo.Core
         }
 
         /// <summary>
-        /// Stamps the change with the current UTC time, which both orders the queue and serves as
-        /// its key.
+        /// Stamps the change with the current UTC time, made unique, which both orders the queue and
+        /// serves as its key.
         /// </summary>
         public FavoriteRecipeChange (string oid, ChangeAction change)
         {
-            Date = DateTime.UtcNow;
+            Date = NextUniqueDate();
             Oid = oid;
             Change = change;
         }
 
         /// <summary>
-        /// The timestamp is the primary key, so two changes created at the same UtcNow value share
-        /// a key and an InsertOrReplace of the second one overwrites the first.
+        /// The timestamp is the primary key; each change gets a distinct one, so an InsertOrReplace
+        /// never overwrites another change.
         /// </summary>
         [PrimaryKey]
         public DateTime Date { get; set; }

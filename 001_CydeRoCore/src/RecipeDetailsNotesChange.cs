@@ -17,9 +17,9 @@ namespace CydeRo.Core
 
         public RecipeDetailsNotesChange(int oid, ChangeAction change, string text)
         {
-            // The UTC time of creation is the primary key, so two changes made with the same
-            // timestamp collide.
-            Date = DateTime.UtcNow;
+            // The UTC time of creation is the primary key, so each change is given a
+            // distinct, increasing timestamp.
+            Date = NextUniqueDate();
             Oid = oid;
             Change = change;
             Text = text;

@@ -48,6 +48,23 @@ namespace QuasaDex.Data.Sqlite
     /// </summary>
     public abstract class NMDatabaseObject
     {
+        private static readonly object DateLock = new object();
+        private static DateTime lastDate = DateTime.MinValue;
+
+        /// <summary>
+        /// The current UTC time, or a tick past the last value returned, so objects keyed by their
+        /// creation time never share a key.
+        /// </summary>
+        protected static DateTime NextUniqueDate()
+        {
+            lock (DateLock)
+            {
+                var now = DateTime.UtcNow;
+                lastDate = now > lastDate ? now : lastDate.AddTicks(1);
+                return lastDate;
+            }
+        }
+
         /// <summary>
         /// The hooked properties of this object as one JSON object of property name to converted
         /// text; null when the type has none. SQLite reads and writes it as an ordinary column.
