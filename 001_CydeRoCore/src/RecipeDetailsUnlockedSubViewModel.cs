@@ -105,7 +105,7 @@ namespace CydeRo.Core
 
                 // The amount may now be 1, so the command's can-execute state is checked again and
                 // the decrease button can be disabled.
-                DecreasePersonAmountCommand.RaiseCanExecuteChanged();
+                _recipeDetailsPersonAmountConfigurationViewItem.DecreaseButtonClickedCommand.RaiseCanExecuteChanged();
             }
         }, () => CanDecreasePersonAmount, false);
 
@@ -126,6 +126,8 @@ namespace CydeRo.Core
             _recipeDetailsPersonAmountConfigurationViewItem.PersonAmount++;
 
             UpdateIngredientsList();
+
+            _recipeDetailsPersonAmountConfigurationViewItem.DecreaseButtonClickedCommand.RaiseCanExecuteChanged();
         });
 
         private IMvxCommand ShareWithWeNeedCommand => new MvxAsyncCommand(async () =>

@@ -105,6 +105,13 @@ namespace CydeRo.Tests
             }
             Assert.False(persons.DecreaseButtonClickedCommand.CanExecute(null));
             Assert.Equal("0.25 EL", Amount(details, "Olivenöl"));
+
+            // Back at two persons, the decrease button is told to enable itself again.
+            var decreaseRefreshed = false;
+            persons.DecreaseButtonClickedCommand.CanExecuteChanged += (sender, e) => decreaseRefreshed = true;
+            persons.IncreaseButtonClickedCommand.Execute(null);
+            await TestApp.Until(() => decreaseRefreshed);
+            Assert.True(persons.DecreaseButtonClickedCommand.CanExecute(null));
         }
 
         [Fact]
