@@ -358,8 +358,8 @@ namespace CydeRo.Core
             catch (DeviceOfflineException)
             {
                 _deviceOfflineExceptionOccurred = true;
-                RaisePropertyChanged(() => ShouldShowOfflineHint);
                 ContentState = ContentState.NoContent;
+                RaisePropertyChanged(() => ShouldShowOfflineHint);
             }
             catch (Exception ex)
             {
@@ -438,6 +438,7 @@ namespace CydeRo.Core
             var subViewModel = Mvx.IocConstruct<RecipeDetailsUnlockedSubViewModel>();
             subViewModel.Init(_recipeDetails, _recipe, isUserLoggedIn);
             SwitchToSubViewModel(subViewModel);
+            ShouldShowLoginHelpButton = false;
             if (loadSimilarRecipes)
             {
                 // Similar recipes are appended to the second section, which InitializeViewItems

@@ -78,6 +78,19 @@ namespace CydeRo.Tests
         }
 
         [Fact]
+        public async Task LoggingInAsPremiumUserOnThePaidRecipeUnlocksItAndHidesTheLoginHelp()
+        {
+            await TestApp.Start();
+            await TestApp.CloseWhatsNew();
+            var details = await OpenFromToday("100102");
+            Assert.True(details.ShouldShowLoginHelpButton);
+
+            await TestApp.LogIn("Journal CyvaVio");
+            await TestApp.Until(() => details.SubViewModelType == typeof(RecipeDetailsUnlockedSubViewModel));
+            Assert.False(details.ShouldShowLoginHelpButton);
+        }
+
+        [Fact]
         public async Task ChangingThePersonAmountAsksOnceThenScalesTheAmountsDownToOnePerson()
         {
             await TestApp.Start();
