@@ -41,6 +41,7 @@ namespace CydeRo.Core
         public void StartScan()
         {
             // Starts the no-detection timer and clears any error shown earlier.
+            _didDetectAnyRecipe = false;
             DismissError();
             SubscribeToMessages();
         }
