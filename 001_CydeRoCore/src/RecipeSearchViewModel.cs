@@ -412,9 +412,9 @@ namespace CydeRo.Core
 			{
 				// Recent terms are shown in the reverse of the order the service returns them.
 				var lastSearchedRecords = RecipeSearchService.GetLastSearchedTerms().Reverse().Select(x => new SearchOverlayListRecordViewItem(x)).ToArray();
-				// This reuses the trending array at index 1. It requires SearchOverlayRecords to
-				// already hold both arrays, which UpdateRecipeSearchItems sets on iOS.
-				SearchOverlayRecords = new[] { lastSearchedRecords, SearchOverlayRecords[1] };
+				// This reuses the trending array at index 1 when UpdateRecipeSearchItems has set
+				// both arrays on iOS; otherwise the trending array is left empty.
+				SearchOverlayRecords = new[] { lastSearchedRecords, SearchOverlayRecords?[1] ?? new SearchOverlayListRecordViewItem[0] };
 			}
 			else
 			{
