@@ -513,8 +513,8 @@ namespace CydeRo.Core
         }
 
         /// <summary>
-        /// Writes only as many slots as are passed in; older slots with higher indexes keep their
-        /// previous values, and those within the configured amount still read back. A null list
+        /// Writes as many slots as are passed in; older slots with higher indexes within the
+        /// configured amount are removed. A null list
         /// throws.
         /// </summary>
         private void StoreLastUserSearchTermsInOrder(IList<string> searchTerms)
@@ -522,6 +522,10 @@ namespace CydeRo.Core
             for (int i = 0; i < searchTerms.Count; i++)
             {
                 this._userPreferencesService.PutString(LastUserSearchTermsKey + i, searchTerms[i]);
+            }
+            for (int i = searchTerms.Count; i < _configurationService.LastUserSearchTermsAmount; i++)
+            {
+                this._userPreferencesService.Remove(LastUserSearchTermsKey + i);
             }
         }
     }
