@@ -245,7 +245,7 @@ namespace CydeRo.Core
                     {
                         var url = await _webViewUrlProcessService.GetUrlForChangingUserProfile();
                         var input = new WebViewViewModel.Input(QuasaDex.Resources.Core.NMResources.GetString("UserProfileChangeTitle"), url);
-                        ShowViewModel<WebViewViewModel>(input);
+                        ShowWebViewModel(input);
                     }
                     catch (Exception ex)
                     {
