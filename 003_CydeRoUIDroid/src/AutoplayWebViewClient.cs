@@ -26,8 +26,8 @@ namespace CydeRo.UI.Droid
 
                 long eventDuration = 100; //ms
                 long now = SystemClock.UptimeMillis();
-                float x = view.Left + (view.Width / 2);
-                float y = view.Top + (view.Height / 2);
+                float x = view.Width / 2;
+                float y = view.Height / 2;
 
                 var down = MotionEvent.Obtain(now, now + eventDuration, MotionEventActions.Down, x, y, 0);
                 // Up starts one millisecond after the down ends, giving a 100 ms press followed by
