@@ -70,12 +70,12 @@ namespace CydeRo.UI.Droid
             UpdateAllActivityConfiguration();
         }
 
-        public override void OnPause()
+        public override void OnStop()
         {
-            base.OnPause();
+            base.OnStop();
 
             // This pairs with OnUserInterfaceReady in OnStart, so the view model sees a
-            // ready/not-ready cycle on every start and pause.
+            // ready/not-ready cycle on every start and stop.
             ViewModel?.OnUserInterfaceNotReady();
         }
 
