@@ -40,9 +40,9 @@ namespace CydeRo.UI.Droid
             UpdateAllActivityConfiguration();
         }
 
-        public override void OnPause()
+        public override void OnStop()
         {
-            base.OnPause();
+            base.OnStop();
             if (ViewModel != null)
             {
                 ViewModel.OnUserInterfaceNotReady();
