@@ -16,12 +16,12 @@ namespace CydeRo.UI.Droid
         where TViewModel : BBViewModel
     {
         /// <summary>
-        /// As in BBNavigationActivity, base.AttachBaseContext runs once the locale context has
-        /// resolved.
+        /// As in BBNavigationActivity, base.AttachBaseContext runs before the method returns, with
+        /// the locale context resolved synchronously.
         /// </summary>
-        protected override async void AttachBaseContext(Context @base)
+        protected override void AttachBaseContext(Context @base)
         {
-            base.AttachBaseContext(await Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base));
+            base.AttachBaseContext(Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base).GetAwaiter().GetResult());
         }
 
         public void SetStatusBarColor(int resourceId)

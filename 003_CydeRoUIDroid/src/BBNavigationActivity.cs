@@ -39,9 +39,9 @@ namespace CydeRo.UI.Droid
             content.ViewTreeObserver.AddOnGlobalLayoutListener(userInterfaceReadyListener);
         }
 
-        protected override void OnPause()
+        protected override void OnStop()
         {
-            base.OnPause();
+            base.OnStop();
             // Pairs with the ready signal from OnStart; the view model is null-checked because it
             // may not be set yet.
             if (ViewModel != null)
@@ -51,12 +51,12 @@ namespace CydeRo.UI.Droid
         }
 
         /// <summary>
-        /// This is async void, so base.AttachBaseContext runs only after the locale context
-        /// resolves, not before the method returns.
+        /// The locale context is resolved synchronously, so base.AttachBaseContext runs before
+        /// the method returns.
         /// </summary>
-        protected override async void AttachBaseContext(Context @base)
+        protected override void AttachBaseContext(Context @base)
         {
-            base.AttachBaseContext(await Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base));
+            base.AttachBaseContext(Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base).GetAwaiter().GetResult());
         }
 
         public void SetStatusBarColor(int resourceId)

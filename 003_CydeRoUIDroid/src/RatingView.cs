@@ -42,9 +42,9 @@ namespace CydeRo.UI.Droid
 			CreateBindings();
 		}
 
-		protected override async void AttachBaseContext(Context @base)
+		protected override void AttachBaseContext(Context @base)
 		{
-			base.AttachBaseContext(await Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base));
+			base.AttachBaseContext(Mvx.Resolve<IAndroidLanguageService>().GetContextWithLocaleSet(@base).GetAwaiter().GetResult());
 		}
 
 		private void SetupUI()
