@@ -25,7 +25,7 @@ namespace CydeRo.UI.Droid
                 {
                     // A fresh drawable is fetched each time; values other than an MvxColor leave
                     // the background untouched.
-                    var drawable = ContextCompat.GetDrawable(view.Context, Resource.Drawable.whatsNewBackground);
+                    var drawable = ContextCompat.GetDrawable(view.Context, Resource.Drawable.whatsNewBackground).Mutate();
                     drawable.SetColorFilter(ColorUtils.FromArgb(color.ARGB), PorterDuff.Mode.SrcAtop);
                     ViewCompat.SetBackground(view, drawable);
                 }

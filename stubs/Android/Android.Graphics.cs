@@ -131,6 +131,7 @@ namespace Android.Graphics.Drawables
 
         public void SetColorFilter (Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter (color, mode);
         public virtual void SetColorFilter (ColorFilter colorFilter) => ColorFilter = colorFilter;
+        public virtual Drawable Mutate () => this;
     }
 
     [Register ("android/graphics/drawable/ColorDrawable", DoNotGenerateAcw = true)]
