@@ -96,7 +96,7 @@ namespace QuasaDex.Core.Droid
             var intent = new Intent(activity, splashScreenType);
             // ClearTask drops the existing task so that the protected screen cannot be reached
             // with Back.
-            intent.AddFlags(ActivityFlags.ClearTask);
+            intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
             activity.StartActivity(intent);
             activity.Finish();
         }
