@@ -99,6 +99,8 @@ namespace QuasaDex.Core.Droid
         {
             base.OnHiddenChanged(hidden);
 
+            _wasFragmentVisibleBeforeDestroy = !hidden;
+
             if (hidden)
             {
                 NotifyOnHidden();
