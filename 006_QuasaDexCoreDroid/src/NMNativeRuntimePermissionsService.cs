@@ -194,13 +194,13 @@ namespace QuasaDex.Core.Droid
                     }
                 }
 
-                foreach (var responseAction in permissionRequest.ResponseActions)
+                UpdatePermissionsLastKnownResponse(permissionResults);
+                RemovePermissionRequest(permissionRequest);
+
+                foreach (var responseAction in permissionRequest.ResponseActions.ToList())
                 {
                     responseAction(permissionRequest.Response);
                 }
-
-                UpdatePermissionsLastKnownResponse(permissionResults);
-                RemovePermissionRequest(permissionRequest);
             }
         }
 
