@@ -31,6 +31,9 @@ namespace CydeRo.Tests
 
             await ToggleOnToday("100101");
             await TestApp.Until(() => BackendFavorites(user).SequenceEqual(new[] { "100101" }));
+            // The sync that sent the favourite then replaces the stored favourites; that is over
+            // once a sync of its own has run.
+            await Mvx.Resolve<IFavoriteRecipesSynchronizationService>().SynchronizeFavoriteRecipes();
             Assert.Equal("CyvaVio App", TestApp.Users.Lists(user.Id).Single().Name);
             await TestApp.Until(() => cookbook.ViewItems?.Count == 1);
             Assert.Equal("Tomatensuppe mit Basilikum", cookbook.ViewItems[0].DisplayName);
