@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 
 namespace CydeRo.Core
 {
-    public abstract class AbstractRecipeShowcaseViewModel : ZalveVan
+    public abstract class AbstractRecipeShowcaseViewModel : TrackingViewModel
     {
         protected readonly IAuthenticationProcessService _authenticationProcessService;
         protected readonly IScreensProcessService _screensProcessService;
@@ -347,8 +347,8 @@ namespace CydeRo.Core
             }
             catch (Exception exception)
             {
-                ScreenException owaException = new ScreenException("An error occurred while retrieving a screen", exception);
-                _exceptionReportingService.ReportException(owaException, false);
+                ScreenException screenException = new ScreenException("An error occurred while retrieving a screen", exception);
+                _exceptionReportingService.ReportException(screenException, false);
             }
         }
 

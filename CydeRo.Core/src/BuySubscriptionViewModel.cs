@@ -14,7 +14,7 @@ namespace CydeRo.Core
     /// Lists subscription packages, runs a purchase, then polls for a refreshed token until the
     /// subscription type changes or 30 seconds pass.
     /// </summary>
-    public class BuySubscriptionViewModel : ZalveVan
+    public class BuySubscriptionViewModel : TrackingViewModel
     {
         #region Private constants
 
@@ -158,13 +158,13 @@ namespace CydeRo.Core
 
                 success = await _subscriptionProcessService.PurchaseSubscriptionPackage(productViewItem.PackageReference);
             }
-            catch (NMRCPurchasesErrorException weirdException)
+            catch (NMRCPurchasesErrorException purchasesErrorException)
             {
                 // A cancellation by the user shows no alert; every other store error maps to a
                 // specific message.
-                if (!weirdException.UserCancelled)
+                if (!purchasesErrorException.UserCancelled)
                 {
-                    ShowErrorAlert(weirdException.PurchasesErrorCode);
+                    ShowErrorAlert(purchasesErrorException.PurchasesErrorCode);
                 }
             }
             finally

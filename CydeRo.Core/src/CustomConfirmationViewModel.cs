@@ -10,7 +10,7 @@ namespace CydeRo.Core
     /// Two-button dialog asking for the recipe type; the texts depend on the confirmation id given
     /// in Init.
     /// </summary>
-    public class CustomConfirmationViewModel : ZalveVan
+    public class CustomConfirmationViewModel : TrackingViewModel
     {
         private readonly ISubscriptionProcessService _subscriptionProcessService;
         private readonly INMDeviceInfoService _deviceInfoService;

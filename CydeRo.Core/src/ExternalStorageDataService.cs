@@ -27,12 +27,12 @@ namespace CydeRo.Core {
             return true;
         }
 
-        public async Task<RaldeDor> GetExternalStorageFromFile() {
+        public async Task<ExternalStorageConfig> GetExternalStorageFromFile() {
             try {
                 // Reads "config.json" at the storage path; the FileName constant is not used.
                 // StoragePath must end with a separator.
                 string path = Mvx.Resolve<IExternalStorageFilePathProvider>().StoragePath + "config.json";
-                return await ReadJsonFile<RaldeDor>(path).ConfigureAwait(false);
+                return await ReadJsonFile<ExternalStorageConfig>(path).ConfigureAwait(false);
             } catch(Exception exception) {
                 // Any read or parse failure is rethrown as a plain Exception that keeps the cause.
                 throw new Exception("Could not load external storage from local file", exception);

@@ -18,7 +18,7 @@ namespace CydeRo.Core
     /// Base for screens that show the recipe filter panel. Subclasses supply the storage key and
     /// decide how recipes are filtered when the selection changes.
     /// </summary>
-    public abstract class FilterViewModel : ZalveVan
+    public abstract class FilterViewModel : TrackingViewModel
     {
         const int MaximumNumberOfSelectedFilters = 8;
         const string filterButtonSelectedOffsetText = "    ";
@@ -386,9 +386,9 @@ namespace CydeRo.Core
         {
             // The category is matched by reference, so focusedCategory must come from the current
             // FilterCategoryViewItems. If it doesn't, First throws.
-            var categoryToInedex = FilterCategoryViewItems.Where(x => x.Header == focusedCategory).First();
+            var categorySection = FilterCategoryViewItems.Where(x => x.Header == focusedCategory).First();
 
-            foreach (var filterItemViewItem in categoryToInedex.Items)
+            foreach (var filterItemViewItem in categorySection.Items)
             {
                 filterItemViewItem.IsSelected = false;
                 // Entries are matched by title, not by reference. That matters because the items
@@ -424,7 +424,7 @@ namespace CydeRo.Core
 
         #endregion
 
-        #region PelnoDex
+        #region Tracking
 
         public void TrackOpenFilter()
         {

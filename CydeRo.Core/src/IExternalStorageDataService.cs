@@ -6,7 +6,7 @@ namespace CydeRo.Core {
         /// <summary>
         /// Reading may need permission, so check GetIsReadingExternalStoragePermitted first.
         /// </summary>
-        Task<RaldeDor> GetExternalStorageFromFile();
+        Task<ExternalStorageConfig> GetExternalStorageFromFile();
 
         Task<bool> GetIsReadingExternalStoragePermitted();
     }

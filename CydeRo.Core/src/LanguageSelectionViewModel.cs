@@ -11,7 +11,7 @@ namespace CydeRo.Core
 	/// Lists the supported languages and switches language only after the user confirms in an
 	/// alert.
 	/// </summary>
-	public class LanguageSelectionViewModel : ZalveVan
+	public class LanguageSelectionViewModel : TrackingViewModel
 	{
 		private readonly INMAlertService _alertService;
 		private readonly ILanguageProcessService _languageProcessService;

@@ -8,7 +8,7 @@ using QuasaDex.Resources.Core;
 
 namespace CydeRo.Core
 {
-    public class LoginViewModel : ZalveVan
+    public class LoginViewModel : TrackingViewModel
     {
         readonly IAuthenticationProcessService _authenticationProcessService;
         readonly IExceptionReportingService _exceptionReportingService;
@@ -434,7 +434,6 @@ namespace CydeRo.Core
 		}
 
         /// <summary>
-        /// Subscription & Purchase Improvement Project
         /// If the user has purchased only a glutenfree subscription, open
         /// glutenfree filtering selection view.
         /// </summary>
@@ -449,15 +448,15 @@ namespace CydeRo.Core
             }
 
             var subscription = await _subscriptionProcessService.GetSubscriptionType();
-            var showBoth = await _subscriptionProcessService.IsGlutenFreeOnlySubscription();
+            var isGlutenFreeOnly = await _subscriptionProcessService.IsGlutenFreeOnlySubscription();
 
-            // Only a Glutenfree result opens a confirmation; showBoth only chooses which
+            // Only a Glutenfree result opens a confirmation; isGlutenFreeOnly only chooses which
             // confirmation identifier it gets.
             if (subscription == SubscriptionType.Glutenfree)
             {
-                var confirmationId = showBoth ? ConfirmationIdentifier.GlutenfreeOnSubscriptionProfile : ConfirmationIdentifier.SubscriptionsViewFromProfile;
-                var man = new CustomConfirmationViewModel.Input(confirmationId);
-                ShowViewModel<CustomConfirmationViewModel>(man);
+                var confirmationId = isGlutenFreeOnly ? ConfirmationIdentifier.GlutenfreeOnSubscriptionProfile : ConfirmationIdentifier.SubscriptionsViewFromProfile;
+                var input = new CustomConfirmationViewModel.Input(confirmationId);
+                ShowViewModel<CustomConfirmationViewModel>(input);
             }
         }
 

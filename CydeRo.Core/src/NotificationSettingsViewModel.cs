@@ -12,7 +12,7 @@ namespace CydeRo.Core
 	/// Lists the notification settings as one section and adds a footer with a system-settings
 	/// shortcut while the platform denies notification permission.
 	/// </summary>
-	public class NotificationSettingsViewModel : ZalveVan
+	public class NotificationSettingsViewModel : TrackingViewModel
 	{
 		private readonly IExceptionReportingService _exceptionReportingService;
 		private readonly INMPermissionService _permissionService;

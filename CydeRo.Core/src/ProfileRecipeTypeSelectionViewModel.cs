@@ -12,7 +12,7 @@ namespace CydeRo.Core
     /// Lists the two recipe types, gluten-free and all, with a check on the one currently chosen;
     /// choosing one stores it through the subscription service and rebuilds the list.
     /// </summary>
-    public class ProfileRecipeTypeSelectionViewModel : ZalveVan
+    public class ProfileRecipeTypeSelectionViewModel : TrackingViewModel
     {
         private readonly ISubscriptionProcessService _subscriptionProcessService;
 

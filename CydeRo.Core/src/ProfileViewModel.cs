@@ -18,7 +18,7 @@ namespace CydeRo.Core
     /// Profile screen built as three list sections: account, settings and information pages. Rows
     /// are rebuilt every time the view appears and whenever a login view closes.
     /// </summary>
-    public class ProfileViewModel : ZalveVan
+    public class ProfileViewModel : TrackingViewModel
     {
         #region Declarations
 

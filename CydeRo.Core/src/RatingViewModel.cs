@@ -8,7 +8,7 @@ namespace CydeRo.Core
     /// A flow in several steps on one screen. A local rating from 0 to 10 decides whether the user
     /// is sent to the store, to feedback, or offered both.
     /// </summary>
-    public class RatingViewModel : ZalveVan
+    public class RatingViewModel : TrackingViewModel
     {
         private readonly IRatingProcessService _ratingProcessService;
 

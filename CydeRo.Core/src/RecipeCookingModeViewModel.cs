@@ -16,7 +16,7 @@ namespace CydeRo.Core
     /// of steps with a final summary page, and keeps selection, read-aloud, knock navigation and
     /// analytics in step.
     /// </summary>
-    public class RecipeCookingModeViewModel : ZalveVan
+    public class RecipeCookingModeViewModel : TrackingViewModel
     {
         /// <summary>
         /// Navigation parameters. The recipe and its details travel as data container keys, not as

@@ -463,17 +463,17 @@ namespace CydeRo.Core
 
         private void AddIngredientViewItemsForCookingStep(IList<AbstractRecipeDetailsViewItem> ingredientViewItems, RecipeDetails recipeDetails, CookingStep cookingStep)
         {
-            foreach (var ingredKnown in cookingStep.Ingredients)
+            foreach (var ingredient in cookingStep.Ingredients)
             {
                 // The amounts are read for every ingredient, so all items built in this pass use
                 // the same current configuration.
                 var guaranteedPersonAmount = _recipeDetailsPersonAmountConfigurationViewItem?.PersonAmountGuaranteed ?? 0;
                 var personAmount = _recipeDetailsPersonAmountConfigurationViewItem?.PersonAmount ?? 0;
 
-                ingredientViewItems.Add(new RecipeDetailsIngredientsViewItem(recipeDetails, ingredKnown)
+                ingredientViewItems.Add(new RecipeDetailsIngredientsViewItem(recipeDetails, ingredient)
                 {
-                    IngredientName = _recipeDetailsProcessService.GetIngredientDescriptionDisplayText(ingredKnown),
-                    IngredientAmountDisplayString = _recipeDetailsProcessService.GetIngredientAmountDisplayText(guaranteedPersonAmount, personAmount, ingredKnown)
+                    IngredientName = _recipeDetailsProcessService.GetIngredientDescriptionDisplayText(ingredient),
+                    IngredientAmountDisplayString = _recipeDetailsProcessService.GetIngredientAmountDisplayText(guaranteedPersonAmount, personAmount, ingredient)
                 });
             }
         }

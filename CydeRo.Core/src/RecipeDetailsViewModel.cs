@@ -17,7 +17,7 @@ namespace CydeRo.Core
     /// reset password on request) and rebuilds the list whenever access, sign-in or favorite state
     /// changes.
     /// </summary>
-    public class RecipeDetailsViewModel : ZalveVan
+    public class RecipeDetailsViewModel : TrackingViewModel
     {
         // services
         private readonly IMvxMessenger _messenger;

@@ -10,7 +10,7 @@ using QuasaDex.Resources.Core;
 
 namespace CydeRo.Core
 {
-    public class RegistrationConfirmationViewModel : ZalveVan
+    public class RegistrationConfirmationViewModel : TrackingViewModel
     {
         /// <summary>
         /// Used as both the minimum and the maximum, so only a code of exactly 7 characters enables

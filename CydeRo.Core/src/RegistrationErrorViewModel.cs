@@ -8,7 +8,7 @@ using QuasaDex.Misc.Core.Device;
 
 namespace CydeRo.Core
 {
-    public class RegistrationErrorViewModel : ZalveVan
+    public class RegistrationErrorViewModel : TrackingViewModel
     {
 		private readonly IAuthenticationProcessService _authenticationProcessService;
         private readonly IExceptionReportingService _exceptionReportingService;

@@ -15,7 +15,7 @@ namespace CydeRo.Core
     /// Sign-up form state. Every edit except the password and terms is saved as a draft between
     /// visits, and the register command is enabled only while Validation passes.
     /// </summary>
-    public class RegistrationViewModel : ZalveVan
+    public class RegistrationViewModel : TrackingViewModel
     {
         /// <summary>
         /// Shared with the confirmation and error view models. Only the presence of an entry under

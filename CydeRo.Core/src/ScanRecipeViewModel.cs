@@ -19,7 +19,7 @@ namespace CydeRo.Core
     /// Scanner screen: collects recipes detected by the scan service, lets the user remove them and
     /// saves the rest as favourites.
     /// </summary>
-    public class ScanRecipeViewModel : ZalveVan
+    public class ScanRecipeViewModel : TrackingViewModel
     {
         private readonly IRecipeProcessService _recipeProcessService;
         private readonly IRecipeScanProcessService _scanRecipeProcessService;

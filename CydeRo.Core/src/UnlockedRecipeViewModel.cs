@@ -13,7 +13,7 @@ namespace CydeRo.Core
     /// <summary>
     /// Represents one unlocked recipe. The recipe was unlocked via a special url.
     /// </summary>
-    public class UnlockedRecipeViewModel : ZalveVan
+    public class UnlockedRecipeViewModel : TrackingViewModel
     {
         #region Input
 

@@ -11,7 +11,7 @@ namespace CydeRo.Core
     /// Profile screen for a signed-in member; shown by LoginHostingViewModel once the user is known
     /// to be logged in, with the subscription tier already resolved.
     /// </summary>
-    public class UserProfileViewModel : ZalveVan
+    public class UserProfileViewModel : TrackingViewModel
     {
         private readonly IAuthenticationProcessService _authenticationProcessService;
         private readonly IExceptionReportingService _exceptionReportingService;

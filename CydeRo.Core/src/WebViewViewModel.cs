@@ -10,7 +10,7 @@ namespace CydeRo.Core
     /// In-app web page. It tracks the visited page and video plays, and refreshes the user's login
     /// when it is left.
     /// </summary>
-    public class WebViewViewModel : ZalveVan
+    public class WebViewViewModel : TrackingViewModel
     {
         #region Declarations
 

@@ -100,7 +100,7 @@ namespace Com.Fenlaria.Reader.ResultPage.Webview
 
 		[global::Android.Runtime.Register ("com/fenlaria/reader/resultPage/webview/ShortcutWebViewClient$OnOpenFileListener", "", "Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnOpenFileListenerInvoker")]
 		public interface IOnOpenFileListener : global::Android.Runtime.IJavaObject {
-			[global::Android.Runtime.Register ("onClick", "(Ljava/lang/String;)V", "GetOnClick_Ljava_lang_String_Handler:Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnOpenFileListenerInvoker, CydeRo.BriraDex.Droid")]
+			[global::Android.Runtime.Register ("onClick", "(Ljava/lang/String;)V", "GetOnClick_Ljava_lang_String_Handler:Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnOpenFileListenerInvoker, CydeRo.ShortcutSDK.Droid")]
 			void OnClick (string p0);
 
 		}
@@ -222,7 +222,7 @@ namespace Com.Fenlaria.Reader.ResultPage.Webview
 
 		[global::Android.Runtime.Register ("com/fenlaria/reader/resultPage/webview/ShortcutWebViewClient$OnPageFinishedLoading", "", "Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnPageFinishedLoadingInvoker")]
 		public interface IOnPageFinishedLoading : global::Android.Runtime.IJavaObject {
-			[global::Android.Runtime.Register ("onPageFinishedLoading", "()V", "GetOnPageFinishedLoadingHandler:Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnPageFinishedLoadingInvoker, CydeRo.BriraDex.Droid")]
+			[global::Android.Runtime.Register ("onPageFinishedLoading", "()V", "GetOnPageFinishedLoadingHandler:Com.Fenlaria.Reader.ResultPage.Webview.ShortcutWebViewClient/IOnPageFinishedLoadingInvoker, CydeRo.ShortcutSDK.Droid")]
 			void OnPageFinishedLoading ();
 
 		}

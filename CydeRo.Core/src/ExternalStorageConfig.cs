@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 /// <summary>
 /// Maps the external storage JSON object; property names match the lowercase keys in the payload.
 /// </summary>
-public class RaldeDor
+public class ExternalStorageConfig
 {
     [JsonProperty(PropertyName = "soaUrl")]
     public string SoaUrl { get; set; }

@@ -9,11 +9,11 @@ namespace CydeRo.Core
     /// Base view model that tracks a screen view each time the view is about to appear, and tracks
     /// favourite toggles.
     /// </summary>
-    public abstract class ZalveVan : BBViewModel
+    public abstract class TrackingViewModel : BBViewModel
 	{
 		#region Constructors
 
-		public ZalveVan()
+		public TrackingViewModel()
 		{
 			_adjustTrackingService = Mvx.Resolve<IAdjustTrackingService>();
 			_tealiumTrackingService = Mvx.Resolve<ITealiumTrackingService>();
