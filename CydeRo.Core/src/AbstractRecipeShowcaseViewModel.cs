@@ -236,7 +236,7 @@ namespace CydeRo.Core
             {
                 // The same three layout ids are checked in CreateViewItems; any other layout id
                 // produces no section in either place.
-                if (itemListWithLayout.LayoutOid == 10000L)
+                if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListLargePager)
                 {
                     // Placeholder counts per layout: 3 pager pages, 1 large item, 4 small items
                     // (one full quad).
@@ -244,14 +244,14 @@ namespace CydeRo.Core
 
                     sectionedViewItems.Add(CreatePagerContainerSectionItem(recipeViewItems));
                 }
-                else if (itemListWithLayout.LayoutOid == 10010L)
+                else if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListLarge)
                 {
                     IList<ViewItem> recipeViewItems = CreateInterimViewItems<ViewItem>(recipe => new RecipeLargeViewItem(recipe, RecipeCategoryType.Unknown), 1);
                     // A single space rather than an empty title, so the header row keeps its space
                     // while loading.
                     sectionedViewItems.Add(CreateRecipeLargeContainerSectionItem(recipeViewItems, " "));
                 }
-                else if (itemListWithLayout.LayoutOid == 10020L)
+                else if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListSmallQuad)
                 {
                     IList<ViewItem> recipeViewItems = CreateInterimViewItems<ViewItem>(recipe => new RecipeSmallViewItem(recipe), 4);
 
@@ -358,7 +358,7 @@ namespace CydeRo.Core
 
             foreach (ItemListWithLayout itemListWithLayout in _screenWithItemLists.Content)
             {
-                if (itemListWithLayout.LayoutOid == 10000L)
+                if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListLargePager)
                 {
                     Func<ListItem, ViewItem> createViewItemAction = (listItem) =>
                     {
@@ -386,7 +386,7 @@ namespace CydeRo.Core
                     IList<ViewItem> viewItems = CreateViewItems(createViewItemAction, itemListWithLayout.ItemList);
                     sectionedViewItems.Add(CreatePagerContainerSectionItem(viewItems));
                 }
-                else if (itemListWithLayout.LayoutOid == 10010L)
+                else if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListLarge)
                 {
                     Func<ListItem, ViewItem> createViewItemAction = (listItem) =>
                     {
@@ -411,7 +411,7 @@ namespace CydeRo.Core
                     IList<ViewItem> viewItems = CreateViewItems(createViewItemAction, itemListWithLayout.ItemList);
                     sectionedViewItems.Add(CreateRecipeLargeContainerSectionItem(viewItems, itemListWithLayout.ItemList.Title));
                 }
-                else if (itemListWithLayout.LayoutOid == 10020L)
+                else if (itemListWithLayout.LayoutOid == LayoutOids.RecipeListSmallQuad)
                 {
                     Func<ListItem, ViewItem> createViewItemAction = (listItem) =>
                     {
@@ -451,7 +451,7 @@ namespace CydeRo.Core
 
         private bool ShouldShowAllButtonForRecipeListWithOid(long oid)
         {
-            return oid == 2050005L || oid == 2050049L;
+            return oid == RecipeListOids.TodayCurrentMagazineRecipes || oid == RecipeListOids.TodayGlutenfreeCurrentMagazineRecipes;
         }
 
         private IList<ViewItem> CreateViewItems(Func<ListItem, ViewItem> createViewItemAction, ItemList itemList)

@@ -49,12 +49,12 @@ public class NewspaperRecipesViewModel : AbstractRecipeShowcaseViewModel
     protected override ScreenWithItemLists CreateInterimScreen()
     {
         var screen = ScreenWithItemLists.CreateInterimScreenWithItemLists();
-        var list10010 = ItemListWithLayout.CreateInterimListWithLayout(10010, 0);
-        screen.Content.Add(list10010); // Add as main item list
-        var list10020 = ItemListWithLayout.CreateInterimListWithLayout(10020, 1);
-        screen.Content.Add(list10020); // Add as additional item list, so we see the title placeholder once above our main item list
-        var list10010Again = ItemListWithLayout.CreateInterimListWithLayout(10010, 0);
-        screen.Content.Add(list10010Again); // Add as main item list, again, so we see the title placeholder once between our two main item lists
+        var largeList = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListLarge, 0);
+        screen.Content.Add(largeList); // Add as main item list
+        var smallQuadList = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListSmallQuad, 1);
+        screen.Content.Add(smallQuadList); // Add as additional item list, so we see the title placeholder once above our main item list
+        var largeListAgain = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListLarge, 0);
+        screen.Content.Add(largeListAgain); // Add as main item list, again, so we see the title placeholder once between our two main item lists
         return screen;
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using QuasaDex.Network.Core.Http;
@@ -107,7 +108,7 @@ public class RecipeBackendService : AbstractBackendService, IRecipeBackendServic
                 return result;
             }
         }
-        catch (BackendException ex) when ((int)ex.StatusCode == 400)
+        catch (BackendException ex) when (ex.StatusCode == HttpStatusCode.BadRequest)
         {
             throw new RecipeSearchTermTooLongException(ex);
         }

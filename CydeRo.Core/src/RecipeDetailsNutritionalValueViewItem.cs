@@ -19,7 +19,7 @@ namespace CydeRo.Core
 			{
 				// Throws if NutritionFacts is null. When an Oid appears twice, the first match
 				// wins.
-				var kcalFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002101));
+				var kcalFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Kcal));
 
 				if (kcalFilledItem != null)
 				{
@@ -34,7 +34,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var kcalFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002101));
+				var kcalFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Kcal));
 
 				if (kcalFilledItem != null)
 				{
@@ -52,7 +52,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var fatFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002103));
+				var fatFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Fat));
 
 				if (fatFilledItem != null)
 				{
@@ -67,7 +67,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var fatFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002103));
+				var fatFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Fat));
 
 				if (fatFilledItem != null)
 				{
@@ -82,7 +82,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var carbohydratesFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002102));
+				var carbohydratesFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Carbohydrate));
 
 				if (carbohydratesFilledItem != null)
 				{
@@ -97,7 +97,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var carbohydratesFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002102));
+				var carbohydratesFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Carbohydrate));
 
 				if (carbohydratesFilledItem != null)
 				{
@@ -112,7 +112,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var proteinFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002104));
+				var proteinFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Protein));
 
 				if (proteinFilledItem != null)
 				{
@@ -127,7 +127,7 @@ namespace CydeRo.Core
 		{
 			get
 			{
-				var proteinFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, 1002104));
+				var proteinFilledItem = RecipeDetail.NutritionFacts.FirstOrDefault(nf => Equals(nf.Oid, NutritionOids.Protein));
 
 				if (proteinFilledItem != null)
 				{

@@ -453,7 +453,7 @@ namespace CydeRo.Core
 				// in place.
 				if (cookingHint.FlagServiceLink ||
 					cookingHint.FlagVideoLink ||
-					cookingHint.HinweisTypeOID != 1000500)
+					cookingHint.HinweisTypeOID != HintOids.TypeText)
 				{
 					hints.RemoveAt(i);
 				}

@@ -56,8 +56,8 @@ namespace CydeRo.Core
             // loading and caching path.
             var isGlutenFreeSubscriptionInGlobalSocialCenter = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
             var screenOidForTodayScreen = isGlutenFreeSubscriptionInGlobalSocialCenter
-                                ? "20010" 
-                                : "20000";
+                                ? ScreenOids.TodayGlutenFreeScreen
+                                : ScreenOids.TodayScreen;
             
 			var todayScreen = await GetAndStoreScreenWithRecipeListsWithId(screenOidForTodayScreen).ConfigureAwait(false);
 			// The favourites recommendation is added after the screen has been stored, so the
@@ -70,8 +70,8 @@ namespace CydeRo.Core
 		{
             var isGlutenFreeSubscriptionInGlobalSocialCenter = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
             var screenOidForMagazineScreen = isGlutenFreeSubscriptionInGlobalSocialCenter
-                ? "20011"
-                : "20001";
+                ? ScreenOids.CurrentMagazineGlutenfreeScreen
+                : ScreenOids.CurrentMagazineScreen;
             return await GetAndStoreScreenWithRecipeListsWithId(screenOidForMagazineScreen).ConfigureAwait(false);
 		}
 
@@ -171,7 +171,7 @@ namespace CydeRo.Core
 				var layoutPosition = todayScreen?.Content != null ? todayScreen.Content.Count : 0;
 				var favoritesRecommendationItemListWithLayout = new ItemListWithLayout
 				{
-					LayoutOid = 10020L,
+					LayoutOid = LayoutOids.RecipeListSmallQuad,
 					Name = "Custom: Small Quad",
 					Position = layoutPosition,
 					ItemList = favoritesItemList

@@ -84,15 +84,15 @@ namespace CydeRo.Core
             // lists appear on screen.
             var screenWithItemLists = ScreenWithItemLists.CreateInterimScreenWithItemLists();
 
-            // Each interim list gets an id and a layout number; the ids 10000, 10010 and 10020
-            // must stay distinct from one another.
-            var itemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(10000, 0);
+            // Each interim list gets a layout and a position; the three layouts must stay distinct
+            // from one another.
+            var itemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListLargePager, 0);
             screenWithItemLists.Content.Add(itemListWithLayout);
 
-            var articleItemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(10010, 2);
+            var articleItemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListLarge, 2);
             screenWithItemLists.Content.Add(articleItemListWithLayout);
 
-            var recipeItemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(10020, 1);
+            var recipeItemListWithLayout = ItemListWithLayout.CreateInterimListWithLayout(LayoutOids.RecipeListSmallQuad, 1);
             screenWithItemLists.Content.Add(recipeItemListWithLayout);
 
             return screenWithItemLists;

@@ -30,11 +30,11 @@ namespace CydeRo.UI.Droid
 
             // Newer APIs get a new configuration context that the caller must use; older ones
             // mutate the existing resources in place and return the same context.
-            if ((int)Build.VERSION.SdkInt > 17)
+            if (Build.VERSION.SdkInt > BuildVersionCodes.JellyBeanMr1)
             {
                 config.SetLocale(locale);
                 //this is Android 7.0, AKA Nougat.
-                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.N)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     // From Android 7.0 the display category default must be set separately for
                     // formatting to follow the new locale.

@@ -27,7 +27,7 @@ namespace CydeRo.UI.Droid
         public void SetStatusBarColor(int resourceId)
         {
             // Needs API 21 or later; a zero or negative id is ignored.
-            if ((int)Build.VERSION.SdkInt >= 21 && resourceId > 0)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop && resourceId > 0)
             {
                 Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
                 Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);

@@ -62,7 +62,7 @@ namespace CydeRo.UI.Droid
         public void SetStatusBarColor(int resourceId)
         {
             // Status bar colouring requires API 21 or later, and a zero or negative id is ignored.
-            if ((int)Build.VERSION.SdkInt >= 21 && resourceId > 0)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop && resourceId > 0)
             {
                 // Translucent status must be cleared and system bar backgrounds drawn, or
                 // SetStatusBarColor has no effect.

@@ -162,7 +162,7 @@ namespace CydeRo.UI.Droid
 
                 // API 23 added the context-free SetTextAppearance; older versions need the context
                 // overload.
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     _tvExpandableText.SetTextAppearance(resId);
                 }

@@ -33,7 +33,7 @@ namespace CydeRo.UI.Droid
 			SetContentView(Resource.Layout.CydeRoRatingView);
 
 			// Only Android O keeps orientation changes; every other version is pinned to portrait.
-			if ((int)Android.OS.Build.VERSION.SdkInt != (int)BuildVersionCodes.O)
+			if (Android.OS.Build.VERSION.SdkInt != BuildVersionCodes.O)
 			{
 				// disable orientation changes, since we can't have translucent activities on all other versions
 				RequestedOrientation = ScreenOrientation.Portrait;

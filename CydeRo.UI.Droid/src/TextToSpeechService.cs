@@ -60,7 +60,7 @@ namespace CydeRo.UI.Droid
         {
             // API 21 and later use the four-argument Speak overload. Flush mode drops anything
             // still queued.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 _tts.Speak(text, QueueMode.Flush, null, null);
             }
