@@ -152,13 +152,11 @@ namespace CydeRo.Core
 
                 var selectedLanguage = await _languageProcessService.GetSelectedLanguage();
 
-                var response = await _authenticationBackendService
+                return await _authenticationBackendService
                     .RegisterUser(email, password, salutationId, firstName,
                                   lastName, isNewsletterSubscription, selectedLanguage.BackendParameterValue,
                                   appAuthenticationToken,
                                   cancellationToken);
-
-                return response;
             }
             catch(DeviceOfflineException)
             {
@@ -354,8 +352,7 @@ namespace CydeRo.Core
                 var selectedLanguage = await _languageProcessService.GetSelectedLanguage();
                 // The reset request sends the language's SSO path component, unlike login and
                 // registration, which send its backend parameter value.
-                var response = await _authenticationBackendService.ResetPassword(email, selectedLanguage.SsoPathComponentValue, appAuthenticationToken);
-                return response;
+                return await _authenticationBackendService.ResetPassword(email, selectedLanguage.SsoPathComponentValue, appAuthenticationToken);
             } 
             catch(DeviceOfflineException) 
             {

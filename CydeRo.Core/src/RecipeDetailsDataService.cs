@@ -33,9 +33,7 @@ namespace CydeRo.Core
             await EnsureFolderExists(RecipeDetailsFolder).ConfigureAwait(false);
 
             string jsonFilepath = GetJsonFilepath(RecipeDetailsFolder, oid);
-            var recipeDetails = await ReadJsonFile<RecipeDetails>(jsonFilepath).ConfigureAwait(false);
-
-            return recipeDetails;
+            return await ReadJsonFile<RecipeDetails>(jsonFilepath).ConfigureAwait(false);
         }
 
         public async Task SaveRecipeDetails(RecipeDetails recipeDetails)

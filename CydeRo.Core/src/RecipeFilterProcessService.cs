@@ -231,9 +231,7 @@ namespace CydeRo.Core
 
             var nutritionCategory = new RecipeFilterCategory(RecipeFilterCategoryGroup.Nutrition, "FilterCategoryNutrition", nutritionCategoryFilterItemsList, SelectionType.Multi);
 
-            var filter = new RecipeFilter(new List<RecipeFilterCategory> { dishCategory, cookingTimeCategory, groceriesCategory, nutritionCategory });
-
-            return filter;
+            return new RecipeFilter(new List<RecipeFilterCategory> { dishCategory, cookingTimeCategory, groceriesCategory, nutritionCategory });
         }
         
         /// <summary>

@@ -52,9 +52,7 @@ namespace CydeRo.Core
                 // Disposing the response releases the connection once the JSON is read.
                 using (var response = await _httpClient.SendAsync(request).ConfigureAwait(false))
                 {
-                    var result = await ProcessResponseWithJsonContent<SoaVersionInformation>(response).ConfigureAwait(false);
-                
-                    return result;   
+                    return await ProcessResponseWithJsonContent<SoaVersionInformation>(response).ConfigureAwait(false);
                 }
             }
             catch (Exception e) when (e is DeviceOfflineException || e is BackendException)

@@ -45,9 +45,7 @@ namespace CydeRo.UI.Droid
                         // own command.
                         profilItem.ItemSelectedCommand.Execute(profilItem);
                     }
-                }, item is ProfileViewItem
-                    ? item as ProfileViewItem
-                    : null));
+                }, (ProfileViewItem)item));
             }
         }
     }

@@ -76,9 +76,7 @@ namespace QuasaDex.Core.Droid
         Fragment CreateFragmentForRequest(MvxViewModelRequest request)
         {
             var creator = Mvx.Resolve<INMSupportFragmentViewLoader>();
-            var fragment = creator.LoadFragment(request);
-
-            return fragment;
+            return creator.LoadFragment(request);
         }
 
         public override void ChangePresentation(MvxPresentationHint hint)
