@@ -36,7 +36,7 @@ namespace CydeRo.Core
         protected bool _reachabilityCallbackReportedOffline = false;
         private ScreenWithItemLists _screenWithItemLists;
 
-        private MvxSubscriptionToken _hasLoggedInToken;
+        private MvxSubscriptionToken _userUpdatedMessageToken;
         protected IList<NMListSectionViewItem<ViewItem, TitleAndButtonHeaderViewItem>> _sectionedViewItems;
 
         protected AbstractRecipeShowcaseViewModel(
@@ -93,9 +93,9 @@ namespace CydeRo.Core
 
             // Subscribe only once. The token is kept in a field because the messenger drops a
             // subscription whose token is no longer referenced.
-            if (_hasLoggedInToken == null)
+            if (_userUpdatedMessageToken == null)
             {
-                _hasLoggedInToken = Messenger.SubscribeOnMainThread<UserUpdatedMessage>(OnUserUpdatedMessage);
+                _userUpdatedMessageToken = Messenger.SubscribeOnMainThread<UserUpdatedMessage>(OnUserUpdatedMessage);
             }
         }
 
@@ -219,13 +219,13 @@ namespace CydeRo.Core
         /// <summary>
         /// On iOS the title is kept as given; on other platforms it is upper-cased.
         /// </summary>
-        private string GetButtonTitleForPlatform(string resourceName, NMPlatform platForm)
+        private string GetButtonTitleForPlatform(string title, NMPlatform platForm)
         {
             if(platForm == NMPlatform.iOS)
             {
-                return resourceName;
+                return title;
             }
-            return resourceName.ToUpper();
+            return title.ToUpper();
         }
 
         private void CreateInterimViewItems()

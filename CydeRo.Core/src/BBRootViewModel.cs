@@ -154,7 +154,7 @@ namespace CydeRo.Core
             {
                 // This subscription lives for the whole view model, unlike the search
                 // subscriptions, which follow appear and disappear.
-                _backNavigatableViewModelIsVisibleToken = Messenger.Subscribe<BackNavigatableViewModelIsVisibleMessage>(HandleTrendingRecipesSectionIsVisibleMessage);
+                _backNavigatableViewModelIsVisibleToken = Messenger.Subscribe<BackNavigatableViewModelIsVisibleMessage>(HandleBackNavigatableViewModelIsVisibleMessage);
             }
         }
 
@@ -578,7 +578,7 @@ namespace CydeRo.Core
             RecipeSearchViewState = message.ViewState;
         }
 
-        private void HandleTrendingRecipesSectionIsVisibleMessage(BackNavigatableViewModelIsVisibleMessage message)
+        private void HandleBackNavigatableViewModelIsVisibleMessage(BackNavigatableViewModelIsVisibleMessage message)
         {
             BackNavigatableViewModelIsVisible = message.IsVisible;
         }

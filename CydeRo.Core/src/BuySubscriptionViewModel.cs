@@ -140,7 +140,7 @@ namespace CydeRo.Core
         {
             get
             {
-                return new MvxAsyncCommand<SubscriptionPackageViewItem>((productViewItem) => SelectPackageSelected(productViewItem));
+                return new MvxAsyncCommand<SubscriptionPackageViewItem>((packageViewItem) => SelectPackageSelected(packageViewItem));
             }
         }
 
@@ -148,7 +148,7 @@ namespace CydeRo.Core
         /// Purchases the chosen package and, on success, waits until the backend token reflects the
         /// new subscription before closing.
         /// </summary>
-        private async Task SelectPackageSelected(SubscriptionPackageViewItem productViewItem)
+        private async Task SelectPackageSelected(SubscriptionPackageViewItem packageViewItem)
         {
             var success = false;
 
@@ -156,7 +156,7 @@ namespace CydeRo.Core
             {
                 IsLoading = true;
 
-                success = await _subscriptionProcessService.PurchaseSubscriptionPackage(productViewItem.PackageReference);
+                success = await _subscriptionProcessService.PurchaseSubscriptionPackage(packageViewItem.PackageReference);
             }
             catch (NMRCPurchasesErrorException purchasesErrorException)
             {
@@ -178,7 +178,7 @@ namespace CydeRo.Core
             // completed purchases.
             if (success)
             {
-                _adjustTrackingService.TrackPurchasePremiumSubscription(productViewItem.ProductIdentifier);
+                _adjustTrackingService.TrackPurchasePremiumSubscription(packageViewItem.ProductIdentifier);
 
                 // The current token is parsed first so its subscription type can be compared
                 // against later refreshes.

@@ -80,13 +80,13 @@ namespace CydeRo.Core
         {
             try
             {
-                var getParameters = new List<KeyValuePair<string, string>>
+                var parameters = new List<KeyValuePair<string, string>>
                 {
                     new KeyValuePair<string, string>(ListIdForManagingListsParameterName, "0"),
                     new KeyValuePair<string, string>(ListNameParameterName, name),
                     new KeyValuePair<string, string>(ListDescriptionParameterName, description),
                 };
-                var request = CreatePostRequest(_urlProcessService.UrlForRecipeFavoritesList, getParameters, userAuthenticationToken);
+                var request = CreatePostRequest(_urlProcessService.UrlForRecipeFavoritesList, parameters, userAuthenticationToken);
                 using (var response = await SendRequest(request).ConfigureAwait(false))
                     EnsureSuccessStatusInResponse(response);
             }
@@ -104,12 +104,12 @@ namespace CydeRo.Core
         {
             try
             {
-                var getParameters = new List<KeyValuePair<string, string>>
+                var parameters = new List<KeyValuePair<string, string>>
                 {
                     new KeyValuePair<string, string>(OidParameterName, oid),
                     new KeyValuePair<string, string>(ListIdForManagingListContentsParameterName, listId)
                 };
-                var request = CreatePostRequest(_urlProcessService.UrlForRecipeFavoriteUpdate, getParameters, userAuthenticationToken);
+                var request = CreatePostRequest(_urlProcessService.UrlForRecipeFavoriteUpdate, parameters, userAuthenticationToken);
                 using (var response = await SendRequest(request).ConfigureAwait(false))
                     EnsureSuccessStatusInResponse(response);
             }
@@ -127,14 +127,14 @@ namespace CydeRo.Core
         {
             try
             {
-                var getParameters = new List<KeyValuePair<string, string>>
+                var parameters = new List<KeyValuePair<string, string>>
                 {
                     new KeyValuePair<string, string>(OidParameterName, oid),
                     new KeyValuePair<string, string>(ListIdForManagingListContentsParameterName, listId)
                 };
                 // Adding and deleting share a URL and differ only by HTTP method, POST versus
                 // DELETE.
-                var request = CreateDeleteRequest(_urlProcessService.UrlForRecipeFavoriteUpdate, getParameters, userAuthenticationToken);
+                var request = CreateDeleteRequest(_urlProcessService.UrlForRecipeFavoriteUpdate, parameters, userAuthenticationToken);
                 using (var response = await SendRequest(request).ConfigureAwait(false))
                     EnsureSuccessStatusInResponse(response);
             }

@@ -46,7 +46,7 @@ namespace CydeRo.Core
         public override void Start()
         {
             base.Start();
-            SubscribeToUserAuthenticationRefreshedMessages();
+            SubscribeToUserUpdatedMessages();
         }
 
         public override void OnViewModelWillAppear()
@@ -289,7 +289,7 @@ namespace CydeRo.Core
 
         #endregion
 
-        void SubscribeToUserAuthenticationRefreshedMessages()
+        void SubscribeToUserUpdatedMessages()
         {
             if (_userUpdatedMessageToken == null)
             {

@@ -237,9 +237,9 @@ namespace CydeRo.Core
 
         public static decimal GetDecimalData(this IMvxBundle bundle, string key, decimal defaultValue = 0)
         {
-            if (bundle.TryGetDecimalData(key, out var longValue))
+            if (bundle.TryGetDecimalData(key, out var decimalValue))
             {
-                return longValue;
+                return decimalValue;
             }
 
             return defaultValue;
@@ -272,9 +272,9 @@ namespace CydeRo.Core
 
         public static IList<string> GetStringsData(this IMvxBundle bundle, string key, IList<string> defaultValues = null)
         {
-            if (bundle.TryGetStringsData(key, out var objectValues))
+            if (bundle.TryGetStringsData(key, out var stringValues))
             {
-                return objectValues;
+                return stringValues;
             }
 
             return defaultValues;

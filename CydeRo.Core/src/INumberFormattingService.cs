@@ -1,11 +1,11 @@
 namespace CydeRo.Core
 {
     /// <summary>
-    /// Takes an active and an inactive cooking time and formats them together.
+    /// Takes an active and a total cooking time and formats them together.
     /// </summary>
     public interface INumberFormattingService
     {
-        string GetTimeToCookString(int activeTimeToCook, int inactiveTimeToCook);
+        string GetTimeToCookString(int activeTimeToCook, int totalTimeToCook);
         string GetStringWithThousandsSeparator(int number);
     }
 }

@@ -20,10 +20,10 @@ namespace CydeRo.Core
         /// </summary>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var jObject = JArray.Load(reader);
+            var jArray = JArray.Load(reader);
 
             var wrapperList = new List<ListItemWrapper>();
-            foreach (var item in jObject.Cast<JObject>())
+            foreach (var item in jArray.Cast<JObject>())
             {
                 ListItemWrapper wrapper;
                 if (TryConvertToListItemWrapper(item, serializer, out wrapper))

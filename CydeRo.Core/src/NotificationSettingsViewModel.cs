@@ -159,21 +159,21 @@ namespace CydeRo.Core
 			var permissionStatus = await _permissionService.GetPermissionStatus(NMPermission.Notifications);
 			var isNotificationPermissionDenied = permissionStatus == NMPermissionStatus.Denied;
 			// Only the first section is touched; CreateViewItems always builds exactly one.
-			var viewItem = ViewItems[0];
+			var section = ViewItems[0];
 
-			foreach (var settingViewItem in viewItem.Items)
+			foreach (var settingViewItem in section.Items)
 			{
 				settingViewItem.IsConfigurable = !isNotificationPermissionDenied;
 			}
 
 			if (isNotificationPermissionDenied)
 			{
-				AddNotificationPermissionDeniedViewItem(viewItem);
+				AddNotificationPermissionDeniedViewItem(section);
 			}
 			else
 			{
 				// Clearing the footer removes the denied hint once permission is no longer Denied.
-				viewItem.Footer = null;
+				section.Footer = null;
 			}
 		}
 

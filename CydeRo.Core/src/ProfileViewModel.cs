@@ -333,14 +333,13 @@ namespace CydeRo.Core
             {
                 string digitalCookBookUrl = await _webViewUrlProcessService.GetUrlForDigitalCookBook();
 
-                // The flag is true only on iOS, despite its name. It is passed to OpenUrl as it
-                // is.
-                bool shouldUseChromeCustomTabs = _deviceInfoService.Platform == NMPlatform.iOS;
+                // The flag is true only on iOS. It is passed to OpenUrl as it is.
+                bool openInternally = _deviceInfoService.Platform == NMPlatform.iOS;
                 bool canOpenDigitalCookBookUrl = _urlHelperService.CanOpenUrl(digitalCookBookUrl);
                 // Falls back to the in-app web view when the URL cannot be opened externally.
                 if (canOpenDigitalCookBookUrl)
                 {
-                    _urlHelperService.OpenUrl(digitalCookBookUrl, shouldUseChromeCustomTabs);
+                    _urlHelperService.OpenUrl(digitalCookBookUrl, openInternally);
                 }
                 else
                 {
@@ -488,9 +487,9 @@ namespace CydeRo.Core
         /// Saved straight away without confirmation: index 1 (All) stores true, and index 0
         /// (gluten-free) stores false.
         /// </summary>
-        private async Task SaveSelectedRecipeTypeOptionIfNecessary(int newSelectedProfileRecipe)
+        private async Task SaveSelectedRecipeTypeOptionIfNecessary(int newSelectedRecipeTypeOptionIndex)
         {
-            SelectedRecipeTypeOptionIndex = newSelectedProfileRecipe;
+            SelectedRecipeTypeOptionIndex = newSelectedRecipeTypeOptionIndex;
             ProfileRecipeTypeSelectionViewItem selectedRecipeTypeViewItem = RecipeTypeSelectionViewItems[SelectedRecipeTypeOptionIndex];
             bool shouldShowAllRecipesWithGlutenFreeSubscription = selectedRecipeTypeViewItem.RecipeType == RecipeType.Any;
             await _subscriptionProcessService.UpdateRecipesChoiceForGlutenFreeSubscription(shouldShowAllRecipesWithGlutenFreeSubscription);

@@ -171,9 +171,9 @@ namespace CydeRo.Core
             {
                 // Analytics and change notifications fire only on a real change. Setting the same
                 // index again does nothing.
-                int lastPageIndex = _selectedPageIndex;
+                int previousPageIndex = _selectedPageIndex;
                 _selectedPageIndex = value;
-                if (_selectedPageIndex != lastPageIndex)
+                if (_selectedPageIndex != previousPageIndex)
                 {
                     _recipeCookingModeAnalyticsProcessService.DisplayedCookingModeStep(_selectedPageIndex, ViewItems.Count);
                     RaisePropertyChanged(() => SelectedPageIndex);
@@ -279,12 +279,12 @@ namespace CydeRo.Core
                     return;
                 }
 
-                int lastPageIndex = SelectedPageIndex;
+                int previousPageIndex = SelectedPageIndex;
                 // Only the upper bound is checked. Callers must pass a non-negative index.
-                if (lastPageIndex < ViewItems.Count)
+                if (previousPageIndex < ViewItems.Count)
                 {
-                    ViewItems[lastPageIndex].IsSelected = false;
-                    NavigationViewItems[lastPageIndex].IsSelected = false;
+                    ViewItems[previousPageIndex].IsSelected = false;
+                    NavigationViewItems[previousPageIndex].IsSelected = false;
                 }
 
                 if (newPageIndex < ViewItems.Count)

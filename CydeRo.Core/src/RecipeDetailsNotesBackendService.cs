@@ -46,9 +46,7 @@ namespace CydeRo.Core {
                         return null;
                     }
 
-                    Notes notes = await ProcessResponseWithJsonContent<Notes>(response).ConfigureAwait(false);
-
-                    return notes;
+                    return await ProcessResponseWithJsonContent<Notes>(response).ConfigureAwait(false);
                 }
             } catch(Exception exception) when(exception is DeviceOfflineException || exception is BackendException || exception is InvalidCredentialsException) {
                 throw;
@@ -62,11 +60,11 @@ namespace CydeRo.Core {
         /// </summary>
         public async Task UpdateRecipeDetailsNotes(string oid, string notes, string userAuthenticationToken) {
             try {
-                var getParameters = new List<KeyValuePair<string, string>>() {
+                var parameters = new List<KeyValuePair<string, string>>() {
                     new KeyValuePair<string, string>(OidParameterName, oid),
                     new KeyValuePair<string, string>(ValueParameterName, notes)
                 };
-                HttpRequestMessage request = CreatePostRequest(_urlProcessService.UrlForRecipeDetailsNotes, getParameters, userAuthenticationToken);
+                HttpRequestMessage request = CreatePostRequest(_urlProcessService.UrlForRecipeDetailsNotes, parameters, userAuthenticationToken);
 
                 using(HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false)) {
                     // Any non-success status makes this throw, so the sync loop keeps the change

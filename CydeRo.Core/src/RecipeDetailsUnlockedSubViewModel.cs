@@ -274,7 +274,7 @@ namespace CydeRo.Core
         /// </summary>
         public IList<ViewItem> CreateViewItems()
         {
-            var ingredientsViewItem = CreateSubRecipesViewItemsForRecipeDetail(_recipeDetails);
+            var cookingStepViewItems = CreateSubRecipesViewItemsForRecipeDetail(_recipeDetails);
             var moreInformationViewItems = CreateMoreInformationViewItemsForRecipeDetails(_recipeDetails);
             // This call also creates the person amount configuration item that is added below, so
             // it has to run before that item is put into the list.
@@ -331,7 +331,7 @@ namespace CydeRo.Core
             {
                 Title = NMResources.GetString("RecipeDetailsThisIsHowItsDoneSectionTitle")
             });
-            items.AddRange(ingredientsViewItem);
+            items.AddRange(cookingStepViewItems);
 
             items.Add(new RecipeDetailsDividerViewItem(_recipeDetails));
 
@@ -540,7 +540,7 @@ namespace CydeRo.Core
             {
                 bool hasSubRecipeTitle = !string.IsNullOrEmpty(subRecipe.Title);
                 bool hasMultipleSubRecipes = recipeDetails.SubRecipes.Count > 1;
-                bool hasSubRecipeTitleButNoImages = hasSubRecipeTitle && hasMultipleSubRecipes;
+                bool shouldShowSubRecipeTitle = hasSubRecipeTitle && hasMultipleSubRecipes;
                 // The indexer needs at least one cooking step; an empty CookingSteps list would
                 // throw here.
                 bool firstStepHasImages = subRecipe.CookingSteps?[0].Images?.Count > 0;
@@ -548,7 +548,7 @@ namespace CydeRo.Core
                 // Special handling: if we have a movie, skip titles and just render the movie;
                 // this will result in its title being added when later we iterate through all
                 // CookingSteps of the SubRecipe
-                if (hasSubRecipeTitleButNoImages && !firstStepHasImages)
+                if (shouldShowSubRecipeTitle && !firstStepHasImages)
                 {
                     AddSubRecipeTitleViewItem(viewItems, recipeDetails, subRecipe);
                 }
@@ -576,7 +576,7 @@ namespace CydeRo.Core
         {
             bool hasSubRecipeTitle = !string.IsNullOrEmpty(subRecipe.Title);
             bool hasMultipleSubRecipes = recipeDetails.SubRecipes.Count > 1;
-            bool hasSubRecipeTitleButNoImages = hasSubRecipeTitle && hasMultipleSubRecipes;
+            bool shouldShowSubRecipeTitle = hasSubRecipeTitle && hasMultipleSubRecipes;
             bool firstStepHasImages = subRecipe.CookingSteps?[0].Images?.Count > 0;
 
             var firstStepIndex = 0;
@@ -588,7 +588,7 @@ namespace CydeRo.Core
 
             // Special handling: if the first step in a sub-recipe containing
             // multiple sub-recipes has a movie, use its title to label the movie
-            if (isFirstStepInSubRecipe && firstStepHasImages && hasSubRecipeTitleButNoImages)
+            if (isFirstStepInSubRecipe && firstStepHasImages && shouldShowSubRecipeTitle)
             {
                 viewItems.Add(new RecipeDetailsCookingStepViewItem(recipeDetails)
                 {
@@ -703,20 +703,20 @@ namespace CydeRo.Core
             if (_ingredientsList == null)
                 return;
 
-            foreach (var ingredientViewItem in _ingredientsList)
+            foreach (var viewItem in _ingredientsList)
             {
-                var viewItem = ingredientViewItem as RecipeDetailsIngredientsViewItem;
+                var ingredientViewItem = viewItem as RecipeDetailsIngredientsViewItem;
 
-                if (viewItem != null)
+                if (ingredientViewItem != null)
                 {
-                    var ingredient = viewItem.Ingredient;
+                    var ingredient = ingredientViewItem.Ingredient;
 
                     int guaranteedPersonAmount = _recipeDetailsPersonAmountConfigurationViewItem.PersonAmountGuaranteed;
                     int personAmount = _recipeDetailsPersonAmountConfigurationViewItem.PersonAmount;
 
                     // Only the amount text is recomputed; the label width set when the list was
                     // built is kept.
-                    viewItem.IngredientAmountDisplayString = _recipeDetailsProcessService.GetIngredientAmountDisplayText(guaranteedPersonAmount, personAmount, ingredient);
+                    ingredientViewItem.IngredientAmountDisplayString = _recipeDetailsProcessService.GetIngredientAmountDisplayText(guaranteedPersonAmount, personAmount, ingredient);
                 }
             }
         }

@@ -363,9 +363,9 @@ namespace CydeRo.Core
 				var viewStateIsTextSearch = ViewState == RecipeSearchViewState.TextSearch;
 				// True when the input has at least MinTextSearchStringLength characters.
 				// SearchResultItems must be non-null when this is read.
-				var recipeSearchViewInputIsEmpty = !string.IsNullOrEmpty(RecipeSearchViewInput) && RecipeSearchViewInput.Length >= MinTextSearchStringLength;
+				var recipeSearchViewInputIsLongEnough = !string.IsNullOrEmpty(RecipeSearchViewInput) && RecipeSearchViewInput.Length >= MinTextSearchStringLength;
 				var searchResultItemsIsEmpty = SearchResultItems.Count == 0;
-				return viewStateIsTextSearch && recipeSearchViewInputIsEmpty && searchResultItemsIsEmpty;
+				return viewStateIsTextSearch && recipeSearchViewInputIsLongEnough && searchResultItemsIsEmpty;
 			}
 		}
 

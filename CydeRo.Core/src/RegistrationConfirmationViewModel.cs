@@ -16,7 +16,7 @@ namespace CydeRo.Core
         /// Used as both the minimum and the maximum, so only a code of exactly 7 characters enables
         /// the command.
         /// </summary>
-        private const int MaximumCodeCharactersAllowed = 7;
+        private const int RequiredCodeLength = 7;
 
         private readonly IAuthenticationProcessService _authenticationProcessService;
 		private readonly INMDeviceInfoService _deviceInfoService;
@@ -165,8 +165,8 @@ namespace CydeRo.Core
 
 			if (isCodeField && !string.IsNullOrEmpty(text))
 			{
-				doesFieldHaveRightCount = text.Length <= MaximumCodeCharactersAllowed;
-				doesFieldHaveEnoughCharacters = text.Length >= MaximumCodeCharactersAllowed;
+				doesFieldHaveRightCount = text.Length <= RequiredCodeLength;
+				doesFieldHaveEnoughCharacters = text.Length >= RequiredCodeLength;
 			}
 
 			Validation = new RegistrationConfirmationValidation

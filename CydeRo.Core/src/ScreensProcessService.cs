@@ -54,8 +54,8 @@ namespace CydeRo.Core
 		{
             // The gluten-free decision selects a different screen OID; both OIDs share the same
             // loading and caching path.
-            var isGlutenFreeSubscriptionInGlobalSocialCenter = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
-            var screenOidForTodayScreen = isGlutenFreeSubscriptionInGlobalSocialCenter
+            var shouldUseGlutenFreeScreen = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
+            var screenOidForTodayScreen = shouldUseGlutenFreeScreen
                                 ? ScreenOids.TodayGlutenFreeScreen
                                 : ScreenOids.TodayScreen;
             
@@ -68,8 +68,8 @@ namespace CydeRo.Core
 
 		public async Task<ScreenWithItemLists> GetCurrentMagazineScreen()
 		{
-            var isGlutenFreeSubscriptionInGlobalSocialCenter = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
-            var screenOidForMagazineScreen = isGlutenFreeSubscriptionInGlobalSocialCenter
+            var shouldUseGlutenFreeScreen = await ShouldRetrieveGlutenFreeTodayScreen().ConfigureAwait(false);
+            var screenOidForMagazineScreen = shouldUseGlutenFreeScreen
                 ? ScreenOids.CurrentMagazineGlutenfreeScreen
                 : ScreenOids.CurrentMagazineScreen;
             return await GetAndStoreScreenWithRecipeListsWithId(screenOidForMagazineScreen).ConfigureAwait(false);

@@ -399,10 +399,10 @@ namespace CydeRo.Core
         {
             // The first name fills the greeting and both tier paragraphs; the view shows whichever
             // paragraph matches Subscription.
-            var username = await _authenticationProcessService.GetFirstName();
-            WelcomeText = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfileViewWelcomeText"), username);
-            ThermomixParagraphText1 = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfileThermomixSubscriptionParagraph1"), username);
-            PremiumParagraphText1 = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfilePremiumSubscriptionParagraph1"), username);
+            var firstName = await _authenticationProcessService.GetFirstName();
+            WelcomeText = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfileViewWelcomeText"), firstName);
+            ThermomixParagraphText1 = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfileThermomixSubscriptionParagraph1"), firstName);
+            PremiumParagraphText1 = String.Format(QuasaDex.Resources.Core.NMResources.GetString("UserProfilePremiumSubscriptionParagraph1"), firstName);
 
             var email = await _authenticationProcessService.GetUsername();
             // Two newlines leave a blank line between the logged-in line and the content that

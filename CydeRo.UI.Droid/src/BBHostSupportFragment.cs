@@ -128,12 +128,12 @@ namespace CydeRo.UI.Droid
 
         private void UpdateTitle()
         {
-            var view = Activity as IToolbarProvidingActivity;
+            var activity = Activity as IToolbarProvidingActivity;
             // A hidden fragment never sets the title, so it cannot overwrite the one from the
             // visible fragment.
-            if (view != null && !IsHidden)
+            if (activity != null && !IsHidden)
             {
-                view.SetTitle(Title);
+                activity.SetTitle(Title);
             }
         }
         
@@ -159,10 +159,10 @@ namespace CydeRo.UI.Droid
         
         private void UpdateShowHomeAsUp()
         {
-            var view = Activity as IToolbarProvidingActivity;
-            if (view != null)
+            var activity = Activity as IToolbarProvidingActivity;
+            if (activity != null)
             {
-                view.ShowHomeAsUp(ShowHomeAsUp);
+                activity.ShowHomeAsUp(ShowHomeAsUp);
 
             }
         }

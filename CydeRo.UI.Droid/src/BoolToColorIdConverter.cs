@@ -19,7 +19,7 @@ namespace CydeRo.UI.Droid
         protected override int Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
             // -1 is returned when the parameter is missing or does not have exactly two names.
-            int color = -1;
+            int colorResourceId = -1;
             var colorsString = (string)parameter;
 
             if (!string.IsNullOrEmpty(colorsString))
@@ -30,11 +30,11 @@ namespace CydeRo.UI.Droid
                     var resourceName = value ? colorArray[0] : colorArray[1];
                     var context = Android.App.Application.Context;
                     // Returns 0 when no colour resource has this name.
-                    color = context.Resources.GetIdentifier(resourceName, "color", context.PackageName);
+                    colorResourceId = context.Resources.GetIdentifier(resourceName, "color", context.PackageName);
                 }
             }
 
-            return color;
+            return colorResourceId;
         }
     }
 }

@@ -92,14 +92,14 @@ namespace CydeRo.UI.Droid
                 int height = MeasureSpec.GetSize(heightMeasureSpec);
                 // This is the height implied by the full width, for example width 400 at 4:3 gives
                 // 300.
-                int biggestWidth = width * _aspectRatioHeight / _aspectRatioWidth;
+                int biggestHeight = width * _aspectRatioHeight / _aspectRatioWidth;
 
                 int measuredWidth;
                 int measuredHeight;
 
                 // A height of 0 means no limit, so the width decides. Otherwise, if the implied
                 // height is too tall, the height decides: height 240 at 4:3 gives width 320.
-                if (height > 0 && biggestWidth > height)
+                if (height > 0 && biggestHeight > height)
                 {
                     measuredWidth = height * _aspectRatioWidth / _aspectRatioHeight;
                     measuredHeight = height;
@@ -107,7 +107,7 @@ namespace CydeRo.UI.Droid
                 else
                 {
                     measuredWidth = width;
-                    measuredHeight = biggestWidth;
+                    measuredHeight = biggestHeight;
                 }
                 // Children are measured with exact sizes, so the ratio holds whatever the incoming
                 // spec modes are.

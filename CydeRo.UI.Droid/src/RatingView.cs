@@ -95,9 +95,9 @@ namespace CydeRo.UI.Droid
 		private void AdjustRatingText()
 		{
 			// these value have been worked out by trial and error, because SeekBar layout is ass...
-			var tenPercent = _seekBar.Thumb.Bounds.Width() / 3;
+			var thirdOfWidth = _seekBar.Thumb.Bounds.Width() / 3;
 			var center = _seekBar.Thumb.Bounds.CenterX();
-			_tvRatingText.SetX(center - (_seekBar.Thumb.Bounds.Width() - tenPercent) +
+			_tvRatingText.SetX(center - (_seekBar.Thumb.Bounds.Width() - thirdOfWidth) +
 							   _seekBar.ThumbOffset);
 		}
 	}

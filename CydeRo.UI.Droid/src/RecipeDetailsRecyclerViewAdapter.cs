@@ -84,10 +84,10 @@ namespace CydeRo.UI.Droid
         
         public override int GetItemViewType(int position)
         {
-            var viewModel = GetItem(position);
+            var viewItem = GetItem(position);
             // The lookup uses GetType() and not "is", so only exact types match. Anything unmapped
             // gets EmptyViewResourceId and is inflated by the base adapter.
-            return _viewItemTypeToResourceId.TryGetValue(viewModel.GetType(), out var resourceId) 
+            return _viewItemTypeToResourceId.TryGetValue(viewItem.GetType(), out var resourceId) 
                 ? resourceId 
                 : EmptyViewResourceId;
         }

@@ -104,13 +104,13 @@ namespace CydeRo.UI.Droid
             {
                 for (var i = 0; i < p0.Search.Sections.Size(); i++)
                 {
-                    var item = p0.Search.Sections.Get(i) as SearchResultSection;
-                    if (item == null)
+                    var section = p0.Search.Sections.Get(i) as SearchResultSection;
+                    if (section == null)
                         continue;
 
-                    for (var j = 0; j < item.Items.Size(); j++)
+                    for (var j = 0; j < section.Items.Size(); j++)
                     {
-                        if (!(item.Items.Get(j) is SearchResultItem currentItem))
+                        if (!(section.Items.Get(j) is SearchResultItem currentItem))
                             continue;
 
                         var newItem = currentItem.ToRecipeScanResult();

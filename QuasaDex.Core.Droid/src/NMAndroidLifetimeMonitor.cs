@@ -68,7 +68,7 @@ namespace QuasaDex.Core.Droid
                 {
                     // Start from zero started activities, outside a splash launch, means the app
                     // is returning to the foreground.
-                    NotifyWillEnterForegroundBackground();
+                    NotifyWillEnterForeground();
                 }
             }
 
@@ -140,7 +140,7 @@ namespace QuasaDex.Core.Droid
             messenger.Publish(new NMAppFinishedLaunchingMessage(this));
         }
 
-        void NotifyWillEnterForegroundBackground()
+        void NotifyWillEnterForeground()
         {
             IMvxMessenger messenger = Mvx.Resolve<IMvxMessenger>();
             messenger.Publish(new NMAppWillEnterForegroundMessage(this));

@@ -286,8 +286,8 @@ namespace QuasaDex.Core.Droid
         bool HasNeverRequestedPermission(string permission)
         {
             var preferences = PreferenceManager.GetDefaultSharedPreferences(_applicationContext);
-            var isGranted = preferences.GetBoolean(permission, false);
-            return !isGranted;
+            var wasRequested = preferences.GetBoolean(permission, false);
+            return !wasRequested;
         }
 
         void MarkPermissionAsRequested(string permission)
