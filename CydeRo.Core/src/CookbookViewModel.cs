@@ -426,7 +426,7 @@ namespace CydeRo.Core
             RaisePropertyChanged(() => IsAnyEmptyStateViewVisible);
         }
 
-        private void UpdateFilterWidgetTitle()
+        private void UpdateFilterWidgetRecipeCount()
         {
             // When this returns early, the widget shows an empty count.
             if (SectionedViewItems == null || SectionedViewItems.Count < 1)
@@ -483,7 +483,7 @@ namespace CydeRo.Core
             // The list always has exactly one section, even when no item matches. ViewItems and
             // SectionViewItemsCount rely on that first section.
             SectionedViewItems = CreateSectionViewItems(filteredItems);
-            UpdateFilterWidgetTitle();
+            UpdateFilterWidgetRecipeCount();
             // Suggestions are fetched again on every sort or filter pass, so they are ready when
             // an empty-result hint becomes visible.
             CreateSuggestedRecipeViewItems();

@@ -217,7 +217,7 @@ namespace CydeRo.Core
 
                 if (_deviceInfoService.Platform == NMPlatform.iOS)
                 {
-                    await TriggerCloseWithDelayUntilDisappeared_ThisIsAHackyWorkaround();
+                    await TriggerCloseWithDelayUntilDisappeared();
                 }
             }
         }
@@ -226,7 +226,7 @@ namespace CydeRo.Core
         /// Keeps calling Close every 250 ms until OnViewModelWillDisappear sets _didDisappear; a
         /// single Close may not take effect.
         /// </summary>
-        private async Task TriggerCloseWithDelayUntilDisappeared_ThisIsAHackyWorkaround()
+        private async Task TriggerCloseWithDelayUntilDisappeared()
         {
             while (!_didDisappear)
             {

@@ -48,7 +48,7 @@ namespace CydeRo.Core
                 dataLayerVariables.Add(ScreenTitleKey, title);
 
             // The platform key is always present with a fixed value, whatever the screen.
-            this.OverridePlatformDefaultValue(dataLayerVariables);
+            this.AddPlatformDefaultValue(dataLayerVariables);
 
             await this.AddSiteTemplateTo(dataLayerVariables, screenName, url);
 
@@ -82,7 +82,7 @@ namespace CydeRo.Core
             return dataLayerVariables;
         }
 
-        private void OverridePlatformDefaultValue(IDictionary<string, object> dataLayerVariables)
+        private void AddPlatformDefaultValue(IDictionary<string, object> dataLayerVariables)
         {
             dataLayerVariables.Add(PlatformDefaultKey, PlatformDefaultValue);
         }

@@ -19,7 +19,7 @@ namespace CydeRo.Core
         private const string AppLaunchAndForegroundingCountKey = "AppLaunchAndForegroundingCountKey";
         private const string NumberOfTimesShownRatingUIKey = "NumberOfTimesShownRatingUIKey";
         private const string DayLastShownRatingUIKey = "DayLastShownRatingUIKey";
-        private const string IsFreshInstallationStringKey = "IsFreshInstallationStringKey";
+        private const string IsFreshInstallationKey = "IsFreshInstallationStringKey";
         private const string CurrentStoredVersionNumberStringKey = "CurrentStoredVersionNumberStringKey";
         private const string CookbookSortOptionKey = "CookbookSortOptionKey";
         private const string FavoriteRecipesListIdKey = "FavoriteRecipesListIdKey";
@@ -150,11 +150,11 @@ namespace CydeRo.Core
         {
             get
             {
-                return _userPreferencesService.GetBool(IsFreshInstallationStringKey, true);
+                return _userPreferencesService.GetBool(IsFreshInstallationKey, true);
             }
             set
             {
-                _userPreferencesService.PutBool(IsFreshInstallationStringKey, value);
+                _userPreferencesService.PutBool(IsFreshInstallationKey, value);
             }
         }
 

@@ -162,7 +162,7 @@ namespace QuasaDex.Core.Droid
 
         #endregion
 
-        #region MvxCachedFragmentsAndroidViewPresenter support
+        #region INMSupportFragmentHost implementation
 
         public override void ShowRequestImmediately(MvxViewModelRequest request, Fragment fragment)
         {
