@@ -29,7 +29,6 @@ namespace CydeRo.Core
         private bool _wasLoggedInOnLastAppearance = false;
         private SubscriptionType _subscriptionTypeOnLastAppearance;
         private bool _shouldShowAllRecipes = false;
-        private bool _isRetryingAfterInvalidCredentials = false;
 
         private TaskCompletionSource<bool> _updateViewItemsTcs;
         protected bool _deviceOfflineExceptionOccurred = false;
@@ -302,7 +301,7 @@ namespace CydeRo.Core
             }
         }
 
-        private async Task UpdateScreenInternal()
+        private async Task UpdateScreenInternal(bool isRetryAfterInvalidCredentials = false)
         {
             try
             {
@@ -332,17 +331,9 @@ namespace CydeRo.Core
                 await _exceptionReportingService.ReportExceptionAsync(exception, true);
                 // Retries itself once: if the retry also throws InvalidCredentialsException, it is
                 // reported and no further call is made.
-                if (!_isRetryingAfterInvalidCredentials)
+                if (!isRetryAfterInvalidCredentials)
                 {
-                    _isRetryingAfterInvalidCredentials = true;
-                    try
-                    {
-                        await UpdateScreenInternal();
-                    }
-                    finally
-                    {
-                        _isRetryingAfterInvalidCredentials = false;
-                    }
+                    await UpdateScreenInternal(isRetryAfterInvalidCredentials: true);
                 }
             }
             catch (Exception exception)
