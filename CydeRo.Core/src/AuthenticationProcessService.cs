@@ -128,6 +128,10 @@ namespace CydeRo.Core
 
         public async Task<RegisterResponse> RegisterUser(string email, string password, int salutationId, string firstName, string lastName, bool isNewsletterSubscription, int timeoutInMillis = 0)
         {
+            // A running refresh is awaited before the user gate is taken, since the refresh's own
+            // login waits for that gate.
+            await EnsureRefreshingTokensHasFinished();
+
             // Shares the user gate with login and confirmation. A caller that finds another user
             // operation running waits, then gets null without registering.
             if (_userAuthenticationTcs != null) 
@@ -170,6 +174,8 @@ namespace CydeRo.Core
 
         public async Task<bool> ConfirmRegistration(string email, string code, int timeoutInMillis = 0)
         {
+            await EnsureRefreshingTokensHasFinished();
+
             // A caller that finds another user operation running waits, then gets false without
             // confirming the code.
             if(_userAuthenticationTcs != null)
@@ -549,6 +555,11 @@ namespace CydeRo.Core
         /// </summary>
         private async Task PerformUserAuthentication(string username, string password, bool ommitWaitingForRefresh = false, int timeoutInMillis = 0)
         {
+            if (!ommitWaitingForRefresh)
+            {
+                await EnsureRefreshingTokensHasFinished();
+            }
+
             if (_userAuthenticationTcs != null) 
             {
                 await _userAuthenticationTcs.Task;

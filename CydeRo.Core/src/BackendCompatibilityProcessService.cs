@@ -62,11 +62,12 @@ namespace CydeRo.Core
 
             try
             {
-                await EnsureBackendIsCompatibleInternal(useLastResultIfAvailable).ConfigureAwait(false);
-
-                _lastCompatibilityCheckFailed = false;
-                // The shared task is completed in every path except cancellation, where waiting
-                // callers are never released by this code.
+                // Only a check that ran (not one skipped offline) is remembered as successful.
+                if (await EnsureBackendIsCompatibleInternal(useLastResultIfAvailable).ConfigureAwait(false))
+                {
+                    _lastCompatibilityCheckFailed = false;
+                }
+                // The shared task is completed in every path, so waiting callers are always released.
                 ensureBackendIsCompatibleTcs.SetResult(null);
             }
             catch (Exception e) when (e is BackendIncompatibleException || e is BackendException)
@@ -81,6 +82,7 @@ namespace CydeRo.Core
             catch (OperationCanceledException)
             {
                 // ignore silently
+                ensureBackendIsCompatibleTcs.SetCanceled();
                 throw;
             }
             catch (Exception e)
@@ -98,14 +100,17 @@ namespace CydeRo.Core
             }
         }
 
-        private async Task EnsureBackendIsCompatibleInternal(bool useLastResultIfAvailable)
+        /// <summary>
+        /// Returns false when nothing was checked (offline), true when the backend counts as
+        /// compatible; throws otherwise.
+        /// </summary>
+        private async Task<bool> EnsureBackendIsCompatibleInternal(bool useLastResultIfAvailable)
         {
             // do not process request if there is no internet connection
             if (!await _reachabilityService.IsInternetConnectionAvailableAsync().ConfigureAwait(false))
             {
-                // Offline returns without throwing, and the caller then records success, which a
-                // later cached lookup will reuse.
-                return;
+                // Offline returns without throwing and without a result for a later cached lookup.
+                return false;
             }
 
             // use last result?
@@ -120,7 +125,7 @@ namespace CydeRo.Core
                 }
 
                 // successful
-                return;
+                return true;
             }
 
             // get min required version of the soa
@@ -141,13 +146,13 @@ namespace CydeRo.Core
                 // log silently and abort here
                 Mvx.TaggedError(MvxTraceTag, "Failed to get version information for SOA: " + e.Message);
                 Mvx.TaggedWarning(MvxTraceTag, "Aborting check for compatibility to backend.");
-                return;
+                return true;
             }
 
             // do nothing if min required version could not be retrieved
             if (soaMinRequiredVersion == null)
             {
-                return;
+                return true;
             }
 
             // convert the current supported soa version
@@ -155,7 +160,7 @@ namespace CydeRo.Core
             if (currentlySupportedSoaVersion == null)
             {
                 // With no supported version configured, the backend counts as compatible.
-                return;
+                return true;
             }
 
             // Version comparison is per component, e.g. supported 2.3 against minimum 2.10 is
@@ -169,6 +174,8 @@ namespace CydeRo.Core
 
                 throw new BackendIncompatibleException(message);
             }
+
+            return true;
         }
 
         private TaskCompletionSource<object> GetOrCreateEnsureBackendIsCompatibleTcs(out bool hasBeenCreated)

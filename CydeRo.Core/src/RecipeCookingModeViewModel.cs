@@ -68,8 +68,8 @@ namespace CydeRo.Core
         private Recipe _recipe;
         private RecipeDetails _recipeDetails;
         private int _selectedPageIndex;
-        private IList<IRecipeCookingStepViewItem> _viewItems;
-        private IList<RecipeCookingStepNavigationViewItem> _navigationViewItems;
+        private IList<IRecipeCookingStepViewItem> _viewItems = new List<IRecipeCookingStepViewItem>();
+        private IList<RecipeCookingStepNavigationViewItem> _navigationViewItems = new List<RecipeCookingStepNavigationViewItem>();
         private bool _shouldShowHitBySpoonExplanation = true;
         private bool _isTextToSpeechStarted;
 

@@ -27,10 +27,9 @@ namespace CydeRo.UI.Droid
     public class SplashScreenView : MvxSplashScreenActivity
     {
         /// <summary>
-        /// The base receives the layout resource id as a literal number. It must match the
-        /// generated resource id, or a different layout will be shown.
+        /// The base receives the splash layout's generated resource id.
         /// </summary>
-        public SplashScreenView() : base(2131558603)
+        public SplashScreenView() : base(Resource.Layout.SplashScreenView)
         {
         }
 

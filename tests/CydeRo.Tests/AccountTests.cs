@@ -124,6 +124,20 @@ namespace CydeRo.Tests
         }
 
         [Fact]
+        public async Task ALoginWhileTheTokensAreRefreshedFinishesAfterTheRefresh()
+        {
+            await StartApp();
+            TestApp.Users.AddUser(Email, Password, "Anna", "Muster");
+            var auth = Mvx.Resolve<IAuthenticationProcessService>();
+            await auth.AuthenticateUser(Email, Password);
+
+            // The refresh signs the stored user in again while the new login waits for it.
+            var both = Task.WhenAll(auth.RefreshAuthenticationTokens(), auth.AuthenticateUser(Email, Password));
+            Assert.Same(both, await Task.WhenAny(both, Task.Delay(TimeSpan.FromSeconds(15))));
+            Assert.True(await auth.IsUserLoggedIn());
+        }
+
+        [Fact]
         public async Task ResetPasswordForAKnownEmailConfirmsAndCloses()
         {
             var presenter = await StartApp();

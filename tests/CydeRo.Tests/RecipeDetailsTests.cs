@@ -6,8 +6,11 @@ using Android.App;
 using Android.Content;
 using Android.Hardware;
 using Android.Runtime;
+using CydeRo.Backend;
 using CydeRo.Core;
+using Microsoft.Extensions.DependencyInjection;
 using MvvmCross.Platform;
+using Newtonsoft.Json.Linq;
 using QuasaDex.Resources.Core;
 using Xunit;
 
@@ -184,6 +187,30 @@ namespace CydeRo.Tests
             Assert.Equal(2, cooking.SelectedPageIndex);
             Assert.True(cooking.ViewItems[2].IsSelected && cooking.NavigationViewItems[2].IsSelected);
             Assert.False(cooking.ViewItems[0].IsSelected || cooking.NavigationViewItems[0].IsSelected);
+        }
+
+        [Fact]
+        public async Task CookingModeOfARecipeWithoutStepsOpensWithoutPages()
+        {
+            var recipe = TestApp.Backend.Services.GetRequiredService<Data>().FindRecipe("100101");
+            var subRecipes = recipe["SubRezepte"].DeepClone();
+            foreach (JObject subRecipe in recipe["SubRezepte"])
+                subRecipe.Remove("Schritte");
+            try
+            {
+                await TestApp.Start();
+                await TestApp.CloseWhatsNew();
+                var details = await OpenFromToday("100101");
+                details.OpenCookingModeCommand.Execute(null);
+                var cooking = await TestApp.Shown<RecipeCookingModeViewModel>();
+
+                Assert.Empty(cooking.ViewItems);
+                Assert.Equal(string.Empty, cooking.Title);
+            }
+            finally
+            {
+                recipe["SubRezepte"] = subRecipes;
+            }
         }
 
         /// <summary>An accelerometer reading as the sensor reports it, in m/s².</summary>
